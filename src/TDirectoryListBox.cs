@@ -1,0 +1,32 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.InteropServices;
+using Borland.Delphi;
+using Borland.Vcl.Messages;
+using Borland.Vcl.Types;
+using Borland.Vcl.Classes;
+using Borland.Vcl.Forms;
+using Borland.Vcl.StdCtrls;
+using TComponent = System.ComponentModel.Component;
+
+namespace Borland.Vcl.FileCtrl
+{
+	public partial class TDirectoryListBox : TCustomListBox
+	{
+		#pragma warning disable 169 // Suppress "never used" warning
+		[ComVisible(false), CLSCompliant(false)]
+		public class MetaTDirectoryListBox : TCustomListBox.MetaTCustomListBox
+		{
+			public override object Create(TComponent AOwner)
+			{
+				return new TDirectoryListBox(AOwner);
+			}
+			public MetaTDirectoryListBox()
+			{
+				FInstanceTypeHandle = typeof(TDirectoryListBox).TypeHandle;
+				FClassParent = TCustomListBox.MetaTCustomListBox.Instance;
+			}
+		}
+		#pragma warning restore 169
+	}
+}
