@@ -3,6 +3,8 @@ using System.Runtime.InteropServices;
 using System.Security;
 using System.Text;
 using Borland.Delphi;
+using Borland.Delphi.System;
+using Borland.Vcl.Windows;
 using BorlandVcl = Borland.Vcl.Units;
 
 namespace Borland.Vcl.Units

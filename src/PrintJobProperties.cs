@@ -189,7 +189,7 @@ namespace Borland.Vcl.FileCtrl
             DriveList.Parent = this;
             DriveList.SetBounds(232, 192, 185, 19);
             DriveList.TabOrder = (Borland.Vcl.Controls.TTabOrder)(2);
-            DriveList.set_OnChange(new TNotifyEvent(DriveListChange));
+            DriveList.OnChange = new TNotifyEvent(DriveListChange);
             TLabel B;
             B = new TLabel(this);
             B.Parent = this;
@@ -219,7 +219,7 @@ namespace Borland.Vcl.FileCtrl
             FileList.TabOrder = (Borland.Vcl.Controls.TTabOrder)(6);
             FileList.TabStop = true;
             FileList.FileType = TFileType.ftNormal;
-            FileList.Mask = "*.*";
+            FileList.set_Mask("*.*");
             FileList.Font.Color = Graphics.Unit.clGrayText;
             FileList.ItemHeight = 13;
             TLabel D;

@@ -6,7 +6,7 @@ using Borland.Vcl.Types;
 
 namespace Borland.Vcl.FileCtrl
 {
-    partial class TPathLabel : TCustomLabel
+    public partial class TPathLabel : TCustomLabel
     {
         private const uint DT_NOPREFIX = 0x800;
 

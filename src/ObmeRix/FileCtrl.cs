@@ -215,6 +215,45 @@ namespace Borland.Vcl.FileCtrl
       return Result;
     }
     
+    // Splits what a user typed into its drive letter (#0 when it names none), its folder and its
+    // file or mask part. A drive letter stands for that drive's folder; a bare folder gives *.*.
+    internal static void ProcessPath([In] string EditText, ref char Drive, ref string DirPart,
+      ref string FilePart)
+    {
+      string Path = EditText;
+      Drive = '\0';
+      if (Path.Length >= 2 && Path[1] == ':')
+      {
+        string SaveDir = null, Root = null;
+        Drive = Path[0];
+        Borland.Delphi.System.Unit.__ne2d5f235f60b4e710c6a8c22(0, ref SaveDir);
+        try
+        {
+          Borland.Delphi.System.Unit.ChDir(Path.Substring(0, 2));
+          Borland.Delphi.System.Unit.__n59b97438b7f5db8dad1b3afd();
+          Borland.Delphi.System.Unit.__ne2d5f235f60b4e710c6a8c22(0, ref Root);
+        }
+        finally
+        {
+          Borland.Delphi.System.Unit.ChDir(SaveDir);
+        }
+        string Rest = Path.Substring(2).TrimStart('\\');
+        Path = Rest.Length == 0 ? Root : SlashSep(Root, Rest);
+      }
+      Path = Borland.Vcl.SysUtils.Unit.ExpandFileName(Path);
+      if (DirectoryExists(Path))
+      {
+        DirPart = Path;
+        FilePart = "*.*";
+      }
+      else
+      {
+        FilePart = Borland.Vcl.SysUtils.Unit.ExtractFileName(Path);
+        DirPart = Borland.Vcl.SysUtils.Unit.ExtractFilePath(Path);
+        if (DirPart.Length > 1) Delete(ref DirPart, DirPart.Length, 1);
+      }
+    }
+
     public static bool SelectDirectory(ref string Directory, TSelectDirOpts Options,
       int HelpCtx)
     {

@@ -4,6 +4,10 @@ using System.Text;
 using Borland.Delphi;
 using Borland.Vcl;
 using Borland.Vcl.Units;
+using Borland.Vcl.Classes;
+using Borland.Vcl.Dialogs;
+using Borland.Vcl.Windows;
+using Borland.Delphi.System;
 using ObmeRix.Units;
 
 namespace ObmeRix

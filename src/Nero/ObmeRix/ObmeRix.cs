@@ -12,30 +12,6 @@ namespace ObmeRix
     {
         private static readonly TMsgDlgButtons OkButton = (TMsgDlgButtons)(1 << (int)TMsgDlgBtn.mbOK);
 
-        private double FVersion;
-        private bool FRegistered;
-        private String NeroCmdLocation;
-        private String FArtist;
-        private String FTitle;
-        private String FVolume;
-        private int FContinueSession;
-        private TStrings FFiles;
-        private ushort FSpeed;
-        private bool FDisableEject;
-        private bool FUnderrunProtection;
-        private bool FDetectNonEmptyDisk;
-        private bool FVerify;
-        private bool FSpeedTest;
-        private bool FTao;
-        private bool FForceEraseDisk;
-        private bool FCloseSession;
-        private bool FDVD;
-        private TDiskType FDiskType;
-        private bool FSynchronous;
-        private bool FHideNeroCmd;
-        private bool FShowMessages;
-        private TErrorEvent FOnError;
-        private TNotifyEvent FOnSuccess;
 
         [System.ComponentModel.Browsable(false)]
         public double Version
@@ -71,8 +47,6 @@ namespace ObmeRix
             FOnError = null;
             FOnSuccess = null;
         }
-
-        protected bool Disposed_ = false;
 
         public new virtual void Dispose()
         {
@@ -556,29 +530,6 @@ if (Value) result = 0; else result = 1;
     }
 
 
-    protected internal String GetNeroCmdLocation()
-    {
-        String result = "";
-
-        TRegistry Reg;
-        try 
-            {
-              Reg = new TRegistry();
-              Reg.RootKey = Borland.Vcl.Windows.Unit.HKEY_CURRENT_USER;
-              Reg.OpenKey(@"Software\ahead\Nero - Burning Rom\General", true);
-              result = Reg.ReadString("RegisteredTypesNeroPath");
-              Reg.CloseKey();
-              Reg.Free();
-            }
-        catch (Exception)
-            {
-              result = "";
-            }
-
-        result = CutFileName(result) + "NeroCmd.exe";
-        if (Borland.Vcl.SysUtils.Unit.FileExists(result)) return result;
-        else return "";
-    }
 
         [System.ComponentModel.Browsable(true)]
         public System.String Artist
@@ -829,14 +780,6 @@ if (Value) result = 0; else result = 1;
         }
 
 
-        internal bool RunningInTheIDE()
-        {
-            bool result = false;
-
-            result = (Borland.Vcl.Windows.Unit.FindWindow("TAppBuilder", null) != 0);
-
-            return result;
-        }
 
 
         internal void DoDemoLimits()
@@ -1277,34 +1220,11 @@ if (Value) result = 0; else result = 1;
             TObjectHelper.Dispatch(this, ref Message);
         }
 
-        [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-        [System.CLSCompliant(false)]
-        public class TObmeRixClass : TClass
-        {
-            public static TObmeRixClass ObmeRixClass;
-
-            public TObmeRixClass()
-            {
-                FInstanceTypeHandle = typeof(TObmeRix).TypeHandle;
-            }
-
-            static TObmeRixClass()
-            {
-                ObmeRixClass = new TObmeRixClass();
-
-                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TObmeRix).TypeHandle);
-            }
-
-            public virtual object NewInstance(System.ComponentModel.Component AOwner)
-            {
-                return new TObmeRix(AOwner);
             }
 
             protected internal virtual void UpdateRegistry(bool Register, String ClassID, String ProgID)
             {
                 TComponentHelper.UpdateRegistry(this, Register, ClassID, ProgID);
-            }
-        } // end of class TObmeRixClass
 
     } // end of class TObmeRix
 

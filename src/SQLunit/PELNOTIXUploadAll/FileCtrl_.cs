@@ -3,6 +3,7 @@ namespace Borland.Vcl.FileCtrl
     using System;
     using System.ComponentModel;
     using Borland.Delphi;
+    using Borland.Delphi.System;
     using System.Reflection;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
@@ -14,7 +15,7 @@ namespace Borland.Vcl.FileCtrl
     using Borland.Vcl.Controls;
     using Borland.Vcl.StdCtrls;
     using Borland.Vcl.Types;
-    public class TDriveComboBox : TCustomComboBox
+    public partial class TDriveComboBox : TCustomComboBox
     {
         protected internal Borland.Vcl.Graphics.TBitmap FloppyBMP;
         protected internal Borland.Vcl.Graphics.TBitmap FixedBMP;

@@ -1,5 +1,6 @@
 namespace Borland.Vcl.FileCtrl {
     using Borland.Delphi;
+    using Borland.Delphi.System;
     using Borland.Vcl;
     using Borland.Vcl.Classes;
     using Borland.Vcl.Controls;

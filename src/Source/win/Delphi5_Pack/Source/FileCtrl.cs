@@ -65,7 +65,7 @@ namespace Borland.Vcl.FileCtrl
 
         protected internal override void Change()
         {
-            if (FFileList != null) FFileList.Mask = Mask;
+            if (FFileList != null) FFileList.set_Mask(Mask);
             base.Change();
         }
 

@@ -9,7 +9,7 @@ using System.Runtime.InteropServices;
 
 namespace Borland.Vcl.FileCtrl
 {
-    public class TDirectoryListBox : TCustomListBox
+    public partial class TDirectoryListBox : TCustomListBox
     {
         internal TFileListBox FFileList;
         
