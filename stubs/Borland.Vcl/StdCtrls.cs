@@ -28,12 +28,13 @@ namespace Borland.Vcl.StdCtrls
 
     public TCustomListBox(Component AOwner) : base(AOwner) { Width = 121; Height = 97; TabStop = true; }
 
-    public TStrings Items { get { return FItems; } }
+    /// <summary>The items, held by the window as in VCL: reading them first creates it.</summary>
+    public TStrings Items { get { uint h = Handle; return FItems; } }
     public bool Sorted { get { return FItems.Sorted; } set { FItems.Sorted = value; } }
     public int ItemIndex
     {
-      get { return FItemIndex < FItems.Count ? FItemIndex : -1; }
-      set { FItemIndex = value >= 0 && value < FItems.Count ? value : -1; }
+      get { return Items.Count > FItemIndex ? FItemIndex : -1; }
+      set { FItemIndex = value >= 0 && value < Items.Count ? value : -1; }
     }
     public bool get_Selected(int Index) { return Index == ItemIndex; }
     public void Clear() { FItems.Clear(); FItemIndex = -1; }
@@ -74,13 +75,14 @@ namespace Borland.Vcl.StdCtrls
 
     public TCustomComboBox(Component AOwner) : base(AOwner) { Width = 145; Height = 21; TabStop = true; }
 
-    public TStrings Items { get { return FItems; } }
+    /// <summary>The items, held by the window as in VCL: reading them first creates it.</summary>
+    public TStrings Items { get { uint h = Handle; return FItems; } }
     public int ItemIndex
     {
-      get { return FItemIndex < FItems.Count ? FItemIndex : -1; }
+      get { return Items.Count > FItemIndex ? FItemIndex : -1; }
       set
       {
-        FItemIndex = value >= 0 && value < FItems.Count ? value : -1;
+        FItemIndex = value >= 0 && value < Items.Count ? value : -1;
         if (FItemIndex >= 0) Caption = FItems[FItemIndex];
       }
     }
