@@ -222,7 +222,9 @@ namespace Borland.Vcl.FileCtrl
     {
       string Path = EditText;
       Drive = '\0';
-      if (Path.Length >= 2 && Path[1] == ':')
+      if (Path.Length >= 2 && Path[1] == ':' && Path[0] == '\0')
+        Path = Path.Substring(2);  // #0: the volume without a letter, at its current folder
+      else if (Path.Length >= 2 && Path[1] == ':')
       {
         string SaveDir = null, Root = null;
         Drive = Path[0];
