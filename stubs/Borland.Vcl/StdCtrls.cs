@@ -12,31 +12,22 @@ namespace Borland.Vcl.StdCtrls
   public enum TListBoxStyle { lbStandard, lbOwnerDrawFixed, lbOwnerDrawVariable, lbVirtual, lbVirtualOwnerDraw }
   public enum TComboBoxStyle { csDropDown, csSimple, csDropDownList, csOwnerDrawFixed, csOwnerDrawVariable }
 
-  public class TCustomListBox : TWinControl
+  /// <summary>What list boxes and combo boxes share: the items, the chosen one, drawing each.</summary>
+  public class TCustomListControl : TWinControl
   {
-    public class MetaTCustomListBox : MetaTControl
-    {
-      public static readonly MetaTCustomListBox Instance = new MetaTCustomListBox();
-      public MetaTCustomListBox() { FInstanceTypeHandle = typeof(TCustomListBox).TypeHandle; }
-    }
-
-    private readonly TStringList FItems = new TStringList();
+    protected readonly TStringList FItems = new TStringList();
     private int FItemIndex = -1;
-    public int ItemHeight = 13, Columns;
-    public TListBoxStyle Style;
-    public bool MultiSelect, ExtendedSelect = true, IntegralHeight, AutoComplete = true;
+    public int ItemHeight = 13;
 
-    public TCustomListBox(Component AOwner) : base(AOwner) { Width = 121; Height = 97; TabStop = true; }
+    public TCustomListControl(Component AOwner) : base(AOwner) { TabStop = true; }
 
     /// <summary>The items, held by the window as in VCL: reading them first creates it.</summary>
     public TStrings Items { get { uint h = Handle; return FItems; } }
-    public bool Sorted { get { return FItems.Sorted; } set { FItems.Sorted = value; } }
     public int ItemIndex
     {
       get { return Items.Count > FItemIndex ? FItemIndex : -1; }
       set { FItemIndex = value >= 0 && value < Items.Count ? value : -1; }
     }
-    public bool get_Selected(int Index) { return Index == ItemIndex; }
     public void Clear() { FItems.Clear(); FItemIndex = -1; }
 
     protected internal virtual void DrawItem(int Index, TRect Rect, TOwnerDrawState State)
@@ -49,6 +40,24 @@ namespace Borland.Vcl.StdCtrls
       for (int i = 0; i < FItems.Count; i++)
         DrawItem(i, Borland.Vcl.Types.Unit.Bounds(0, i * ItemHeight, Width, ItemHeight), i == ItemIndex ? TOwnerDrawState.odSelected : 0);
     }
+  }
+
+  public class TCustomListBox : TCustomListControl
+  {
+    public class MetaTCustomListBox : MetaTControl
+    {
+      public static readonly MetaTCustomListBox Instance = new MetaTCustomListBox();
+      public MetaTCustomListBox() { FInstanceTypeHandle = typeof(TCustomListBox).TypeHandle; }
+    }
+
+    public int Columns;
+    public TListBoxStyle Style;
+    public bool MultiSelect, ExtendedSelect = true, IntegralHeight, AutoComplete = true;
+
+    public TCustomListBox(Component AOwner) : base(AOwner) { Width = 121; Height = 97; }
+
+    public bool Sorted { get { return FItems.Sorted; } set { FItems.Sorted = value; } }
+    public bool get_Selected(int Index) { return Index == ItemIndex; }
     internal override int TextMessage(uint Msg, int WParam, string LParam)
     {
       if (Msg == Borland.Vcl.Messages.Unit.LB_FINDSTRINGEXACT)
@@ -58,7 +67,7 @@ namespace Borland.Vcl.StdCtrls
     }
   }
 
-  public class TCustomComboBox : TWinControl
+  public class TCustomComboBox : TCustomListControl
   {
     public class MetaTCustomComboBox : MetaTControl
     {
@@ -66,39 +75,19 @@ namespace Borland.Vcl.StdCtrls
       public MetaTCustomComboBox() { FInstanceTypeHandle = typeof(TCustomComboBox).TypeHandle; }
     }
 
-    private readonly TStringList FItems = new TStringList();
-    private int FItemIndex = -1;
-    public int ItemHeight = 16;
     public TComboBoxStyle Style;
     public bool AutoComplete = true, AutoDropDown;
     public TNotifyEvent OnChange, OnDropDown;
 
-    public TCustomComboBox(Component AOwner) : base(AOwner) { Width = 145; Height = 21; TabStop = true; }
+    public TCustomComboBox(Component AOwner) : base(AOwner) { Width = 145; Height = 21; ItemHeight = 16; }
 
-    /// <summary>The items, held by the window as in VCL: reading them first creates it.</summary>
-    public TStrings Items { get { uint h = Handle; return FItems; } }
-    public int ItemIndex
+    /// <summary>The text: the chosen item's.</summary>
+    public override string Caption
     {
-      get { return Items.Count > FItemIndex ? FItemIndex : -1; }
-      set
-      {
-        FItemIndex = value >= 0 && value < Items.Count ? value : -1;
-        if (FItemIndex >= 0) Caption = FItems[FItemIndex];
-      }
+      get { int i = ItemIndex; return i >= 0 ? FItems[i] : base.Caption; }
+      set { base.Caption = value; }
     }
-    public void Clear() { FItems.Clear(); FItemIndex = -1; Caption = ""; }
     protected internal virtual void Change() { if (OnChange != null) OnChange(this); }
-
-    protected internal virtual void DrawItem(int Index, TRect Rect, TOwnerDrawState State)
-    {
-      Canvas.FillRect(Rect);
-      Canvas.TextOut(Rect.Left + 2, Rect.Top, FItems[Index]);
-    }
-    public override void Repaint()
-    {
-      for (int i = 0; i < FItems.Count; i++)
-        DrawItem(i, Borland.Vcl.Types.Unit.Bounds(0, i * ItemHeight, Width, ItemHeight), i == ItemIndex ? TOwnerDrawState.odSelected : 0);
-    }
   }
 
   public class TCustomLabel : TControl

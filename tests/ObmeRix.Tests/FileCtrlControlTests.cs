@@ -23,6 +23,7 @@ namespace ObmeRix.Tests
     {
       FHost.File("b/inner.txt");
       FHost.File("a/inner.txt");
+      FHost.File("a/other.dat");
       FHost.File("x.txt");
       FHost.File("y.dat");
       FHost.File("run.exe");
@@ -126,7 +127,7 @@ namespace ObmeRix.Tests
       Assert.Equal("*.txt", edit.Text);
 
       FFiles.Directory = FData + "\\a";
-      Assert.Equal(new[] { "inner.txt" }, ItemsOf(FFiles.Items));
+      Assert.Equal(new[] { "inner.txt", "other.dat" }, ItemsOf(FFiles.Items));
       Assert.Throws<Borland.Vcl.Controls.EInvalidOperation>(() => FFiles.FileName = FData + "\\missing.txt");
     }
 
