@@ -125,7 +125,12 @@ namespace Borland.Vcl.Controls
 
     protected internal virtual void Click() { if (OnClick != null) OnClick(this); }
     protected internal virtual void DblClick() { if (OnDblClick != null) OnDblClick(this); }
-    protected internal virtual void Notification(Component AComponent, TOperation Operation) { }
+    /// <summary>As TComponent's: passes the notification on to every component this one owns.</summary>
+    protected internal virtual void Notification(Component AComponent, TOperation Operation)
+    {
+      foreach (Component c in Components.ToArray())
+        if (c != AComponent && c is TControl) ((TControl)c).Notification(AComponent, Operation);
+    }
     public void FreeNotification(Component AComponent) { TComponentHelper.FreeNotification(this, AComponent); }
     public virtual void CMFontChanged(ref TMessage Message) { }
     public void Invalidate() { }

@@ -201,12 +201,12 @@ namespace ObmeRix.Tests
       label.Free();
       Assert.Null(FFiles.FileEdit);
       Assert.Null(FDirs.DirLabel);
-      FFiles.Free();
-      Assert.Null(FDirs.FileList);
-      Assert.Null(filters.FileList);
       FDirs.Free();
       Assert.Null(drives.DirList);
+      Assert.Null(FFiles.FDirList);
       Assert.DoesNotContain(FDirs, FForm.Components);
+      FFiles.Free();
+      Assert.Null(filters.FileList);
     }
   }
 }
