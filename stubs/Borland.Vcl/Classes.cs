@@ -20,33 +20,24 @@ namespace Borland.Vcl.Classes
   {
     protected readonly List<KeyValuePair<string, object>> FItems = new List<KeyValuePair<string, object>>();
     public int Count { get { return FItems.Count; } }
-    public string this[int Index] { get { return FItems[Index].Key; } set { FItems[Index] = new KeyValuePair<string, object>(value, FItems[Index].Value); Changed(); } }
+    public string this[int Index] { get { return FItems[Index].Key; } }
     public string get_Strings(int Index) { return this[Index]; }
     public object get_Objects(int Index) { return FItems[Index].Value; }
-    public void set_Objects(int Index, object Value) { FItems[Index] = new KeyValuePair<string, object>(FItems[Index].Key, Value); Changed(); }
+    public void set_Objects(int Index, object Value) { FItems[Index] = new KeyValuePair<string, object>(FItems[Index].Key, Value); }
     public int Add(string S) { return AddObject(S, null); }
     public virtual int AddObject(string S, object AObject)
     {
       FItems.Add(new KeyValuePair<string, object>(S, AObject));
-      Changed();
       return FItems.Count - 1;
     }
-    public int IndexOf(string S)
-    {
-      return FItems.FindIndex(i => string.Compare(i.Key, S, true, CultureInfo.InvariantCulture) == 0);
-    }
-    public void Clear() { FItems.Clear(); Changed(); }
+    public void Clear() { FItems.Clear(); }
     public void BeginUpdate() { }
     public void EndUpdate() { }
     public void Assign(TStrings Source)
     {
       FItems.Clear();
       FItems.AddRange(Source.FItems);
-      Changed();
     }
-    /// <summary>Called after every change; a list box repaints its items here.</summary>
-    internal Action OnChanged;
-    protected void Changed() { if (OnChanged != null) OnChanged(); }
   }
 
   public class TStringList : TStrings
@@ -64,7 +55,6 @@ namespace Borland.Vcl.Classes
       int i = 0;
       while (i < FItems.Count && Compare(FItems[i].Key, S) <= 0) i++;
       FItems.Insert(i, new KeyValuePair<string, object>(S, AObject));
-      Changed();
       return i;
     }
   }

@@ -208,6 +208,6 @@ namespace Borland.Vcl.Controls
 
   public class Unit
   {
-    public const TCursor crDefault = (TCursor)0, crHourGlass = (TCursor)(-11);
+    public const TCursor crHourGlass = (TCursor)(-11);
   }
 }

@@ -39,7 +39,6 @@ namespace Borland.Delphi.System
     public _TClass() { }
     public _TClass(RuntimeTypeHandle InstanceTypeHandle) { FInstanceTypeHandle = InstanceTypeHandle; }
     public Type InstanceType { get { return Type.GetTypeFromHandle(FInstanceTypeHandle); } }
-    public _TClass ClassParent { get { return FClassParent; } }
   }
 
   public class TClass : _TClass { }

@@ -14,7 +14,6 @@ namespace Borland.Vcl.Graphics
 
   public class Unit
   {
-    public const TColor clBlack = (TColor)0, clWhite = (TColor)0xFFFFFF;
     public const TColor clWindow = unchecked((TColor)0xFF000005), clWindowText = unchecked((TColor)0xFF000008),
       clBtnFace = unchecked((TColor)0xFF00000F), clGrayText = unchecked((TColor)0xFF000011);
 

@@ -18,11 +18,9 @@ namespace Borland.Vcl.SysUtils
 
   public struct TSearchRec
   {
-    public int Time;
     public long Size;
     public int Attr;
     public string Name;
-    public int ExcludeAttr;
     internal IEnumerator<KeyValuePair<string, FileSystemInfo>> FindHandle;
     internal Regex Pattern;
     internal int FindAttr;

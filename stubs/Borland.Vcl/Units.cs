@@ -67,8 +67,6 @@ namespace Borland.Vcl.Consts
     public const string SOKButton = "OK";
     public const string SCancelButton = "Cancel";
     public const string SHelpButton = "&Help";
-    public const string SYesButton = "&Yes";
-    public const string SNoButton = "&No";
     public const string SRegisterError = "Invalid component registration";
   }
 }

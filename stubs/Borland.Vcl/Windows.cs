@@ -29,7 +29,7 @@ namespace Borland.Vcl.Windows
   [StructLayout(LayoutKind.Sequential)]
   public struct _PROCESS_INFORMATION { public IntPtr hProcess; public IntPtr hThread; public uint dwProcessId; public uint dwThreadId; }
 
-  public struct tagTEXTMETRIC { public int tmHeight, tmAscent, tmDescent, tmInternalLeading, tmExternalLeading, tmAveCharWidth, tmMaxCharWidth; }
+  public struct tagTEXTMETRIC { public int tmHeight; }
 
   public class Unit
   {
@@ -73,8 +73,6 @@ namespace Borland.Vcl.Windows
       {
         TM = new tagTEXTMETRIC();
         TM.tmHeight = (int)Math.Ceiling(f.GetHeight(96));
-        TM.tmAscent = (int)Math.Ceiling(f.FontFamily.GetCellAscent(f.Style) * f.Size * 96 / 72 / f.FontFamily.GetEmHeight(f.Style));
-        TM.tmDescent = TM.tmHeight - TM.tmAscent;
       }
       return true;
     }

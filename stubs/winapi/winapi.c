@@ -96,18 +96,13 @@ uint32_t SetErrorMode(uint32_t mode)
 }
 
 /* mpr.dll: a remote drive is connected to its folder. */
-uint32_t WNetGetConnectionA(const char *local, char *remote, uint32_t *length)
+uint32_t WNetGetConnection(const char *local, char *remote, uint32_t *length)
 {
     char folder[4096];
     if (find_drive(local ? local[0] : 0, folder, sizeof folder) != 4) return 2250; /* ERROR_NOT_CONNECTED */
     if (strlen(folder) + 1 > *length) { *length = (uint32_t)strlen(folder) + 1; return 234; }
     strcpy(remote, folder);
     return 0;
-}
-
-uint32_t WNetGetConnection(const char *local, char *remote, uint32_t *length)
-{
-    return WNetGetConnectionA(local, remote, length);
 }
 
 /* Processes -------------------------------------------------------------------------- */
