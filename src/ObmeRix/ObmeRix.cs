@@ -177,7 +177,7 @@ namespace ObmeRix
       else
       {
         s = SysUtils.IntToStr(FSpeed);
-        temp_string = NeroCmdLocation + " --write --drivename \"" + Drive + "\"" + " --real ";
+        temp_string = "\"" + NeroCmdLocation + "\" --write --drivename \"" + Drive + "\"" + " --real ";
         if (FTao)
           temp_string += "--tao ";
         if (SysUtils.Trim(FArtist) != "")
@@ -252,7 +252,7 @@ namespace ObmeRix
       else
       {
         s = SysUtils.IntToStr(FSpeed);
-        temp_string = NeroCmdLocation + " --write --drivename \"" + Drive + "\"" + " --real ";
+        temp_string = "\"" + NeroCmdLocation + "\" --write --drivename \"" + Drive + "\"" + " --real ";
         if (FTao)
           temp_string += "--tao ";
         if (SysUtils.Trim(FArtist) != "")
@@ -311,7 +311,7 @@ namespace ObmeRix
       else
       {
         s = SysUtils.IntToStr(FSpeed);
-        temp_string = NeroCmdLocation + " --write --drivename \"" + Drive + "\"" + " --real ";
+        temp_string = "\"" + NeroCmdLocation + "\" --write --drivename \"" + Drive + "\"" + " --real ";
         if (FTao)
           temp_string += "--tao ";
         if (FDisableEject)
@@ -372,7 +372,7 @@ namespace ObmeRix
       else
       {
         s = SysUtils.IntToStr(FSpeed);
-        temp_string = NeroCmdLocation + " --write --drivename \"" + Drive + "\"" + " --real ";
+        temp_string = "\"" + NeroCmdLocation + "\" --write --drivename \"" + Drive + "\"" + " --real ";
         if (FTao)
           temp_string += "--tao ";
         if (FDisableEject)
@@ -433,7 +433,7 @@ namespace ObmeRix
       else
       {
         s = SysUtils.IntToStr(FSpeed);
-        temp_string = NeroCmdLocation + " --write --drivename \"" + Drive + "\"" + " --real ";
+        temp_string = "\"" + NeroCmdLocation + "\" --write --drivename \"" + Drive + "\"" + " --real ";
         if (FTao)
           temp_string += "--tao ";
         if (SysUtils.Trim(FArtist) != "")
@@ -506,7 +506,7 @@ namespace ObmeRix
         
       else
       {
-        temp_string = NeroCmdLocation + " --erase ";
+        temp_string = "\"" + NeroCmdLocation + "\" --erase ";
         if (FullErase)
           temp_string += " --entire ";
         temp_string = temp_string + "--drivename \"" + Drive + "\"";
@@ -560,7 +560,7 @@ namespace ObmeRix
       else
       {
         s = SysUtils.IntToStr(FSpeed);
-        temp_string = NeroCmdLocation + " --write --drivename \"" + Drive + "\"" + " --real ";
+        temp_string = "\"" + NeroCmdLocation + "\" --write --drivename \"" + Drive + "\"" + " --real ";
         if (FTao)
           temp_string += "--tao ";
         if (FDVD)
@@ -620,7 +620,7 @@ namespace ObmeRix
         
       else
       {
-        temp_string = NeroCmdLocation + " --eject ";
+        temp_string = "\"" + NeroCmdLocation + "\" --eject ";
         temp_string = temp_string + "--drivename \"" + Drive + "\"";
         if (FSynchronous)
         {

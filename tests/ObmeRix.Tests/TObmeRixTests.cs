@@ -107,10 +107,17 @@ namespace ObmeRix.Tests
     }
 
     [Fact]
-    public void EjectSucceeds()
+    public void EjectSucceedsAlsoWithNeroInAFolderWithSpaces()
     {
       Assert.Equal(0, Burner().Eject('E'));
-      Assert.Equal(new[] { "success" }, FEvents);
+      string nero = Directory.CreateDirectory(Path.Combine(FHost.Root, "Nero Burning ROM")).FullName;
+      File.Copy(Path.Combine(Host.Repo, "stubs", "NeroCmd", "NeroCmd.exe"), Path.Combine(nero, "NeroCmd.exe"));
+      Host.RegisterNero(nero);
+      TObmeRix b = Burner();
+      Host.RegisterNero(Path.Combine(Host.Repo, "stubs", "NeroCmd"));
+
+      Assert.Equal(0, b.Eject('E'));
+      Assert.Equal(new[] { "success", "success" }, FEvents);
     }
 
     [Fact]

@@ -84,7 +84,7 @@ namespace ObmeRix
             {
                 String CLS;
                 String SpeedStr = Borland.Vcl.SysUtils.Unit.IntToStr(Speed);
-                CLS = NeroCmdLocation + " --write --drivename \"" + Drive + "\" --real ";
+                CLS = "\"" + NeroCmdLocation + "\" --write --drivename \"" + Drive + "\" --real ";
                 if (Tao) CLS = CLS + "--tao ";
                 if (!string.IsNullOrEmpty(Borland.Vcl.SysUtils.Unit.Trim(Artist))) CLS = CLS + "--artist \"" + EscapeArgument(Borland.Vcl.SysUtils.Unit.Trim(Artist)) + "\" ";
                 if (!string.IsNullOrEmpty(Borland.Vcl.SysUtils.Unit.Trim(Title))) CLS = CLS + "--title \"" + EscapeArgument(Borland.Vcl.SysUtils.Unit.Trim(Title)) + "\" ";
@@ -146,7 +146,7 @@ namespace ObmeRix
             {
                 String CLS;
                 String SpeedStr = Borland.Vcl.SysUtils.Unit.IntToStr(Speed);
-                CLS = NeroCmdLocation + " --write --drivename \"" + Drive + "\" --real ";
+                CLS = "\"" + NeroCmdLocation + "\" --write --drivename \"" + Drive + "\" --real ";
                 if (Tao) CLS = CLS + "--tao ";
                 if (!string.IsNullOrEmpty(Borland.Vcl.SysUtils.Unit.Trim(Artist))) CLS = CLS + "--artist \"" + EscapeArgument(Borland.Vcl.SysUtils.Unit.Trim(Artist)) + "\" ";
                 if (!string.IsNullOrEmpty(Borland.Vcl.SysUtils.Unit.Trim(Title))) CLS = CLS + "--title \"" + EscapeArgument(Borland.Vcl.SysUtils.Unit.Trim(Title)) + "\" ";
@@ -199,7 +199,7 @@ namespace ObmeRix
             {
                 String CLS;
                 String SpeedStr = Borland.Vcl.SysUtils.Unit.IntToStr(Speed);
-                CLS = NeroCmdLocation + " --write --drivename \"" + Drive + "\" --real ";
+                CLS = "\"" + NeroCmdLocation + "\" --write --drivename \"" + Drive + "\" --real ";
                 if (Tao) CLS = CLS + "--tao ";
                 if (DisableEject) CLS += "--disable_eject ";
                 CLS += "--videocd ";
@@ -253,7 +253,7 @@ namespace ObmeRix
             {
                 String CLS;
                 String SpeedStr = Borland.Vcl.SysUtils.Unit.IntToStr(Speed);
-                CLS = NeroCmdLocation + " --write --drivename \"" + Drive + "\" --real ";
+                CLS = "\"" + NeroCmdLocation + "\" --write --drivename \"" + Drive + "\" --real ";
                 if (Tao) CLS = CLS + "--tao ";
                 if (DisableEject) CLS += "--disable_eject ";
                 CLS += "--svideocd ";
@@ -307,7 +307,7 @@ namespace ObmeRix
             {
                 String CLS;
                 String SpeedStr = Borland.Vcl.SysUtils.Unit.IntToStr(Speed);
-                CLS = NeroCmdLocation + " --write --drivename \"" + Drive + "\" --real ";
+                CLS = "\"" + NeroCmdLocation + "\" --write --drivename \"" + Drive + "\" --real ";
                 if (Tao) CLS = CLS + "--tao ";
                 if (!string.IsNullOrEmpty(Borland.Vcl.SysUtils.Unit.Trim(Artist))) CLS = CLS + "--artist \"" + EscapeArgument(Borland.Vcl.SysUtils.Unit.Trim(Artist)) + "\" ";
                 if (!string.IsNullOrEmpty(Borland.Vcl.SysUtils.Unit.Trim(Title))) CLS = CLS + "--title \"" + EscapeArgument(Borland.Vcl.SysUtils.Unit.Trim(Title)) + "\" ";
@@ -370,7 +370,7 @@ namespace ObmeRix
             else
             {
                 String CLS;
-                CLS = NeroCmdLocation + " --erase ";
+                CLS = "\"" + NeroCmdLocation + "\" --erase ";
                 if (FullErase) CLS += " --entire ";
                 CLS = CLS + "--drivename \"" + Drive + "\"";
                  int ret = 0;
@@ -414,7 +414,7 @@ namespace ObmeRix
             {
                 String CLS;
                 String SpeedStr = Borland.Vcl.SysUtils.Unit.IntToStr(Speed);
-                CLS = NeroCmdLocation + " --write --drivename \"" + Drive + "\" --real ";
+                CLS = "\"" + NeroCmdLocation + "\" --write --drivename \"" + Drive + "\" --real ";
                 if (Tao) CLS = CLS + "--tao ";
                 if (DVD) CLS += "--dvd ";
                 CLS = CLS + "--image \"" + EscapeArgument(FileName) + "\" ";
@@ -460,7 +460,7 @@ namespace ObmeRix
             else
             {
                 String CLS;
-                CLS = NeroCmdLocation + " --eject ";
+                CLS = "\"" + NeroCmdLocation + "\" --eject ";
                 CLS = CLS + "--drivename \"" + Drive + "\"";
                  int ret = 0;
                 if (Synchronous)
@@ -1220,11 +1220,10 @@ if (Value) result = 0; else result = 1;
             TObjectHelper.Dispatch(this, ref Message);
         }
 
-            }
-
             protected internal virtual void UpdateRegistry(bool Register, String ClassID, String ProgID)
             {
                 TComponentHelper.UpdateRegistry(this, Register, ClassID, ProgID);
+            }
 
     } // end of class TObmeRix
 
