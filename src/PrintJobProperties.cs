@@ -125,7 +125,7 @@ namespace Borland.Vcl.FileCtrl
 
                     try
                     {
-                        DirList.Directory = Dir.Substring(0, Dir.Length - 1);
+                        DirList.Directory = Dir.Length > 3 ? Dir.Substring(0, Dir.Length - 1) : Dir;
                     }
                     catch
                     {

@@ -252,7 +252,7 @@ namespace Borland.Vcl.FileCtrl
       {
         FilePart = Borland.Vcl.SysUtils.Unit.ExtractFileName(Path);
         DirPart = Borland.Vcl.SysUtils.Unit.ExtractFilePath(Path);
-        if (DirPart.Length > 1) Delete(ref DirPart, DirPart.Length, 1);
+        if (DirPart.Length > 1 && DirPart[DirPart.Length - 2] != ':') Delete(ref DirPart, DirPart.Length, 1);
       }
     }
 
@@ -315,7 +315,7 @@ namespace Borland.Vcl.FileCtrl
       if (Borland.Vcl.ShlObj.Unit.SHGetMalloc(ref ShellMalloc) == 0 && 
         ShellMalloc != null)
       {
-        System.IntPtr pszBuffer = Marshal.AllocHGlobal(260);
+        System.IntPtr pszBuffer = Marshal.AllocHGlobal(260 * Marshal.SystemDefaultCharSize);
         try
         {
           System.IntPtr pidlRoot = IntPtr.Zero;

@@ -106,7 +106,7 @@ namespace Borland.Vcl.ShlObj
     private static void WriteString(IntPtr Buffer, string S)
     {
       byte[] bytes = Marshal.SystemDefaultCharSize == 1 ? System.Text.Encoding.UTF8.GetBytes(S + "\0") : System.Text.Encoding.Unicode.GetBytes(S + "\0");
-      Marshal.Copy(bytes, 0, Buffer, Math.Min(bytes.Length, 260));
+      Marshal.Copy(bytes, 0, Buffer, Math.Min(bytes.Length, 260 * Marshal.SystemDefaultCharSize));
     }
   }
 }
