@@ -26,7 +26,7 @@ namespace Borland.Vcl.FileCtrl
 
         private static string LoadResString(string Ident)
         {
-            return Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Consts.Unit), Ident);
+            return Borland.Delphi.System.Unit.LoadResString(typeof(Borland.Vcl.Consts.Unit), Ident);
         }
 
         public void DirListChange(System.Object Sender)
@@ -129,7 +129,7 @@ namespace Borland.Vcl.FileCtrl
                     }
                     catch
                     {
-                        Borland.Delphi.System.Unit.__ne2d5f235f60b4e710c6a8c22((byte)0, ref Dir);
+                        Borland.Delphi.System.Unit.GetDir((byte)0, ref Dir);
                         DriveList.Drive = Dir[0];
                         DirList.Directory = Dir;
                     }
@@ -167,7 +167,7 @@ namespace Borland.Vcl.FileCtrl
             }
         }
 
-        public TSelectDirDlg(System.ComponentModel.Component AOwner) : base(AOwner, 0, default(Borland.Vcl.Forms.__n5282dcb73b7e25acd120ba7d))
+        public TSelectDirDlg(System.ComponentModel.Component AOwner) : base(AOwner, 0, default(Borland.Vcl.Forms.TCreateNew))
         {
             Caption = LoadResString("Borland.Vcl.Consts:SSelectDirCap");
             BorderStyle = TFormBorderStyle.bsDialog;

@@ -40,7 +40,7 @@ namespace Borland.Vcl.FileCtrl
             }
             else if (uMsg == BFFM_VALIDATEFAILEDW || uMsg == BFFM_VALIDATEFAILEDA)
             {
-                Dialogs.Unit.MessageDlg(SysUtils.Unit.Format(Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Consts.Unit), "Borland.Vcl.Consts:SInvalidPath"), new object[]{Marshal.PtrToStringAuto(new System.IntPtr(lParam))}), Dialogs.TMsgDlgType.mtError, (Dialogs.TMsgDlgButtons)(1 << (int)Dialogs.TMsgDlgBtn.mbOK), 0);
+                Dialogs.Unit.MessageDlg(SysUtils.Unit.Format(Borland.Delphi.System.Unit.LoadResString(typeof(Borland.Vcl.Consts.Unit), "Borland.Vcl.Consts:SInvalidPath"), new object[]{Marshal.PtrToStringAuto(new System.IntPtr(lParam))}), Dialogs.TMsgDlgType.mtError, (Dialogs.TMsgDlgButtons)(1 << (int)Dialogs.TMsgDlgBtn.mbOK), 0);
                 Result = 1;
             }
 

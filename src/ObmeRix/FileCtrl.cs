@@ -228,12 +228,12 @@ namespace Borland.Vcl.FileCtrl
       {
         string SaveDir = null, Root = null;
         Drive = Path[0];
-        Borland.Delphi.System.Unit.__ne2d5f235f60b4e710c6a8c22(0, ref SaveDir);
+        Borland.Delphi.System.Unit.GetDir(0, ref SaveDir);
         try
         {
           Borland.Delphi.System.Unit.ChDir(Path.Substring(0, 2));
-          Borland.Delphi.System.Unit.__n59b97438b7f5db8dad1b3afd();
-          Borland.Delphi.System.Unit.__ne2d5f235f60b4e710c6a8c22(0, ref Root);
+          Borland.Delphi.System.Unit.IOCheck();
+          Borland.Delphi.System.Unit.GetDir(0, ref Root);
         }
         finally
         {

@@ -74,27 +74,21 @@ namespace Borland.Delphi.System
     }
 
     /// <summary>GetDir: the current folder of the host's one volume, with \ separators.</summary>
-    public static void __ne2d5f235f60b4e710c6a8c22(byte Drive, ref string S)
+    public static void GetDir(byte Drive, ref string S)
     {
       S = Environment.CurrentDirectory.Replace('/', '\\');
     }
 
     /// <summary>The I/O check after an I/O call ({$I+}): raises EInOutError for a failed one.</summary>
-    public static void __n59b97438b7f5db8dad1b3afd()
+    public static void IOCheck()
     {
       int code = InOutRes;
       InOutRes = 0;
       if (code != 0) throw new Borland.Vcl.SysUtils.EInOutError(code);
     }
 
-    /// <summary>A Char as a string.</summary>
-    public static string __n52585a4b315c98648166f32b(char Ch) { return Ch.ToString(); }
-
-    /// <summary>String comparison: 0 when equal, else the sign of the ordinal difference.</summary>
-    public static int __n5c13c701d68c16d38d30a747(string A, string B) { return string.CompareOrdinal(A ?? "", B ?? ""); }
-
     /// <summary>Copy(S, Index, Count) with Delphi's 1-based index and clipping.</summary>
-    public static string __n96faef23f3f411bd0cf79c45(string S, int Index, int Count)
+    public static string Copy(string S, int Index, int Count)
     {
       if (S == null) return "";
       if (Index < 1) Index = 1;
@@ -103,14 +97,14 @@ namespace Borland.Delphi.System
     }
 
     /// <summary>Delete(S, Index, Count) with Delphi's 1-based index and clipping.</summary>
-    public static void __n69a0037439630d3c9fbaef53(ref string S, int Index, int Count)
+    public static void Delete(ref string S, int Index, int Count)
     {
       if (S == null || Index < 1 || Index > S.Length || Count <= 0) return;
       S = S.Remove(Index - 1, Math.Min(Count, S.Length - Index + 1));
     }
 
     /// <summary>LoadResString: the resource string "Unit:Name" of a unit class.</summary>
-    public static string __n1ed976cf218efd4876055e6d(Type UnitType, string Ident)
+    public static string LoadResString(Type UnitType, string Ident)
     {
       string name = Ident.Substring(Ident.LastIndexOf(':') + 1);
       global::System.Reflection.FieldInfo field = UnitType.GetField(name);

@@ -13,7 +13,7 @@ using Borland.Vcl.StdCtrls;
 namespace Borland.Vcl.Forms
 {
   /// <summary>The marker that selects TForm's CreateNew constructor.</summary>
-  public struct __n5282dcb73b7e25acd120ba7d { }
+  public struct TCreateNew { }
   public enum TFormBorderStyle { bsNone, bsSingle, bsSizeable, bsDialog, bsToolWindow, bsSizeToolWin }
   public enum TPosition { poDesigned, poDefault, poDefaultPosOnly, poDefaultSizeOnly, poScreenCenter, poDesktopCenter, poMainFormCenter, poOwnerFormCenter }
   public enum TMonitorDefaultTo { mdNearest, mdNull, mdPrimary }
@@ -27,7 +27,7 @@ namespace Borland.Vcl.Forms
     public TModalResult ModalResult;
 
     public TForm(Component AOwner) : base(AOwner) { Width = 320; Height = 240; Color = Borland.Vcl.Graphics.Unit.clBtnFace; }
-    public TForm(Component AOwner, int Dummy, __n5282dcb73b7e25acd120ba7d CreateNew) : this(AOwner) { }
+    public TForm(Component AOwner, int Dummy, TCreateNew CreateNew) : this(AOwner) { }
 
     /// <summary>Shows the form: creates its window and those of its controls.</summary>
     public void Show()

@@ -119,7 +119,7 @@ namespace Borland.Vcl.SysUtils
       if (drive.Length == 0 && !rest.StartsWith("\\"))
       {
         string dir = null;
-        Borland.Delphi.System.Unit.__ne2d5f235f60b4e710c6a8c22(0, ref dir);
+        Borland.Delphi.System.Unit.GetDir(0, ref dir);
         rest = dir.TrimEnd('\\') + "\\" + rest;
       }
       List<string> parts = new List<string>();

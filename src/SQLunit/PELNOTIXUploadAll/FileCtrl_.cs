@@ -942,7 +942,7 @@ namespace Borland.Vcl.FileCtrl
                 {
                     s <<= 1;
                     y.DriveChar = (char)(z + 97);
-                    aa = (TDriveType)((byte)(Borland.Vcl.Windows.Unit.GetDriveType(((Borland.Delphi.System.Unit.__n52585a4b315c98648166f32b(y.DriveChar)) + (string)":\\"))));
+                    aa = (TDriveType)((byte)(Borland.Vcl.Windows.Unit.GetDriveType((y.DriveChar + ":\\"))));
                     if (TextCase == TTextCase.tcUpperCase)
                         y.DriveChar = (char)(Borland.Delphi.System.Unit.UpCase(y.DriveChar));
                     switch (aa)
@@ -952,7 +952,7 @@ namespace Borland.Vcl.FileCtrl
                         case TDriveType.dtNoDrive:
                             break;
                         case TDriveType.dtFloppy:
-                            Items.AddObject(((Borland.Delphi.System.Unit.__n52585a4b315c98648166f32b(y.DriveChar)) + (string)":"), (System.Object)FloppyBMP);
+                            Items.AddObject((y.DriveChar + ":"), (System.Object)FloppyBMP);
                             break;
                         case TDriveType.dtFixed:
                             AddVolumeItem(ref y, this, Borland.Vcl.FileCtrl.Unit.VolumeID(y.DriveChar), FixedBMP);
@@ -985,7 +985,7 @@ namespace Borland.Vcl.FileCtrl
             Style = TComboBoxStyle.csOwnerDrawFixed;
             ReadBitmaps();
             string s = null;
-            Borland.Delphi.System.Unit.__ne2d5f235f60b4e710c6a8c22((byte)0, ref s);
+            Borland.Delphi.System.Unit.GetDir((byte)0, ref s);
             FDrive = s[0];
             if (FDrive == '\\')
                 FDrive = (char)(0);

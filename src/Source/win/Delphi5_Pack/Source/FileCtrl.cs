@@ -28,7 +28,7 @@ namespace Borland.Vcl.FileCtrl
 
         internal bool IsFilterStored()
         {
-            return Borland.Vcl.SysUtils.Unit.CompareStr(Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Consts.Unit),
+            return Borland.Vcl.SysUtils.Unit.CompareStr(Borland.Delphi.System.Unit.LoadResString(typeof(Borland.Vcl.Consts.Unit),
                     "Borland.Vcl.Consts:SDefaultFilter"),
                 FFilter) != 0;
         }
@@ -123,7 +123,7 @@ namespace Borland.Vcl.FileCtrl
         public TFilterComboBox(Component AOwner) : base(AOwner)
         {
             Style = TComboBoxStyle.csDropDownList;
-            FFilter = Borland.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Borland.Vcl.Consts.Unit),
+            FFilter = Borland.Delphi.System.Unit.LoadResString(typeof(Borland.Vcl.Consts.Unit),
                 "Borland.Vcl.Consts:SDefaultFilter");
             MaskList = new TStringList();
         }

@@ -81,9 +81,9 @@ namespace Borland.Vcl.FileCtrl
             {
                 if (NewDrive != 0)
                 {
-                    Borland.Delphi.System.Unit.ChDir(Borland.Delphi.System.Unit.__n52585a4b315c98648166f32b(NewDrive) + ":");
-                    Borland.Delphi.System.Unit.__n59b97438b7f5db8dad1b3afd();
-                    Borland.Delphi.System.Unit.__ne2d5f235f60b4e710c6a8c22(0, ref this.FDirectory);
+                    Borland.Delphi.System.Unit.ChDir(NewDrive + ":");
+                    Borland.Delphi.System.Unit.IOCheck();
+                    Borland.Delphi.System.Unit.GetDir(0, ref this.FDirectory);
                 }
                 if (!this.FInSetDir)
                 {
@@ -98,11 +98,11 @@ namespace Borland.Vcl.FileCtrl
             if (Unit.DirectoryExists(this.FDirectory))
             {
                 Borland.Delphi.System.Unit.ChDir(this.FDirectory);
-                Borland.Delphi.System.Unit.__n59b97438b7f5db8dad1b3afd();
+                Borland.Delphi.System.Unit.IOCheck();
             }
             Borland.Delphi.System.Unit.ChDir(NewDirectory);
-            Borland.Delphi.System.Unit.__n59b97438b7f5db8dad1b3afd();
-            Borland.Delphi.System.Unit.__ne2d5f235f60b4e710c6a8c22(0, ref this.FDirectory);
+            Borland.Delphi.System.Unit.IOCheck();
+            Borland.Delphi.System.Unit.GetDir(0, ref this.FDirectory);
             this.BuildList();
             this.Change();
         }
@@ -211,7 +211,7 @@ namespace Borland.Vcl.FileCtrl
                 if (i == 0)
                     do
                     {
-                        if ((s.Attr & 16) == 16 && Borland.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(s.Name, ".") != 0 && Borland.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(s.Name, "..") != 0)
+                        if ((s.Attr & 16) == 16 && s.Name != "." && s.Name != "..")
                         {
                             DirectoryList.Add(s.Name);
                             n++;
@@ -249,7 +249,7 @@ namespace Borland.Vcl.FileCtrl
                 {
                     this.Items.AddObject(s2, this.OpenedBMP);
                     c++;
-                    s = Borland.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(this.Directory, s2.Length + 1, this.Directory != null ? ((int)(this.Directory.Length)) : 0);
+                    s = Borland.Delphi.System.Unit.Copy(this.Directory, s2.Length + 1, this.Directory != null ? ((int)(this.Directory.Length)) : 0);
                 }
                 else
                     s = this.Directory;
@@ -261,10 +261,10 @@ namespace Borland.Vcl.FileCtrl
                         if (p != 0)
                             do
                             {
-                                s2 = Borland.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(s, 1, p - 1);
+                                s2 = Borland.Delphi.System.Unit.Copy(s, 1, p - 1);
                                 if (c == 0)
                                     s2 += "\\";
-                                Borland.Delphi.System.Unit.__n69a0037439630d3c9fbaef53(ref s, 1, p);
+                                Borland.Delphi.System.Unit.Delete(ref s, 1, p);
                                 this.Items.AddObject(s2, this.OpenedBMP);
                                 c++;
                                 p = Borland.Delphi.System.Unit.Pos("\\", s);
@@ -333,7 +333,7 @@ namespace Borland.Vcl.FileCtrl
             this.Style = Borland.Vcl.StdCtrls.TListBoxStyle.lbOwnerDrawFixed;
             this.Sorted = false;
             this.ReadBitmaps();
-            Borland.Delphi.System.Unit.__ne2d5f235f60b4e710c6a8c22(0, ref this.FDirectory);
+            Borland.Delphi.System.Unit.GetDir(0, ref this.FDirectory);
             this.ResetItemHeight();
         }
         
@@ -395,7 +395,7 @@ namespace Borland.Vcl.FileCtrl
                     c = 0;
                     {
                         string _1 = Borland.Vcl.SysUtils.Unit.ExtractFileDrive(d);
-                        Borland.Delphi.System.Unit.__n69a0037439630d3c9fbaef53(ref d, 1, _1 != null ? ((int)(_1.Length)) : 0);
+                        Borland.Delphi.System.Unit.Delete(ref d, 1, _1 != null ? ((int)(_1.Length)) : 0);
                     }
                     while (c != Index + 1)
                     {
@@ -407,7 +407,7 @@ namespace Borland.Vcl.FileCtrl
                         if (d[p - 1] == '\\')
                             c++;
                     }
-                    result = Borland.Vcl.SysUtils.Unit.ExtractFileDrive(this.Directory) + Borland.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(d, 1, p - 1);
+                    result = Borland.Vcl.SysUtils.Unit.ExtractFileDrive(this.Directory) + Borland.Delphi.System.Unit.Copy(d, 1, p - 1);
                 }
             }
             return result;
