@@ -16,7 +16,7 @@ namespace ObmeRix
   [TUnitName("ObmeRix")]
   public partial class TObmeRix : System.ComponentModel.Component
   {
-    private static readonly TMsgDlgButtons OkButton = (TMsgDlgButtons)4;
+    private static readonly TMsgDlgButtons OkButton = (TMsgDlgButtons)(1 << (int)TMsgDlgBtn.mbOK);
     internal void SetFiles(TStrings Value)
     {
       if (Value != null)
@@ -160,7 +160,7 @@ namespace ObmeRix
       Integer i = 0;
       Integer value = 0;
       DoDemoLimits();
-      if (Windows.GetDriveType(Drive + ":\\") != 5)
+      if (Windows.GetDriveType(Drive + ":\\") != Borland.Vcl.Windows.Unit.DRIVE_CDROM)
       {
         if (FShowMessages)
           Dialogs.MessageDlg("Invalid drive " + Drive + ".", TMsgDlgType.mtError, OkButton, 0);
@@ -235,7 +235,7 @@ namespace ObmeRix
       Integer i = 0;
       Integer value = 0;
       DoDemoLimits();
-      if (Windows.GetDriveType(Drive + ":\\") != 5)
+      if (Windows.GetDriveType(Drive + ":\\") != Borland.Vcl.Windows.Unit.DRIVE_CDROM)
       {
         if (FShowMessages)
           Dialogs.MessageDlg("Invalid drive " + Drive + ".", TMsgDlgType.mtError, OkButton, 0);
@@ -294,7 +294,7 @@ namespace ObmeRix
       Integer i = 0;
       Integer value = 0;
       DoDemoLimits();
-      if (Windows.GetDriveType(Drive + ":\\") != 5)
+      if (Windows.GetDriveType(Drive + ":\\") != Borland.Vcl.Windows.Unit.DRIVE_CDROM)
       {
         if (FShowMessages)
           Dialogs.MessageDlg("Invalid drive " + Drive + ".", TMsgDlgType.mtError, OkButton, 0);
@@ -355,7 +355,7 @@ namespace ObmeRix
       Integer i = 0;
       Integer value = 0;
       DoDemoLimits();
-      if (Windows.GetDriveType(Drive + ":\\") != 5)
+      if (Windows.GetDriveType(Drive + ":\\") != Borland.Vcl.Windows.Unit.DRIVE_CDROM)
       {
         if (FShowMessages)
           Dialogs.MessageDlg("Invalid drive " + Drive + ".", TMsgDlgType.mtError, OkButton, 0);
@@ -416,7 +416,7 @@ namespace ObmeRix
       Integer i = 0;
       Integer value = 0;
       DoDemoLimits();
-      if (Windows.GetDriveType(Drive + ":\\") != 5)
+      if (Windows.GetDriveType(Drive + ":\\") != Borland.Vcl.Windows.Unit.DRIVE_CDROM)
       {
         if (FShowMessages)
           Dialogs.MessageDlg("Invalid drive " + Drive + ".", TMsgDlgType.mtError, OkButton, 0);
@@ -490,7 +490,7 @@ namespace ObmeRix
       Integer result = 0;
       Integer i = 0;
       DoDemoLimits();
-      if (Windows.GetDriveType(Drive + ":\\") != 5)
+      if (Windows.GetDriveType(Drive + ":\\") != Borland.Vcl.Windows.Unit.DRIVE_CDROM)
       {
         if (FShowMessages)
           Dialogs.MessageDlg("Invalid drive " + Drive + ".", TMsgDlgType.mtError, OkButton, 0);
@@ -536,7 +536,7 @@ namespace ObmeRix
       string s = null;
       Integer i = 0;
       DoDemoLimits();
-      if (Windows.GetDriveType(Drive + ":\\") != 5)
+      if (Windows.GetDriveType(Drive + ":\\") != Borland.Vcl.Windows.Unit.DRIVE_CDROM)
       {
         if (FShowMessages)
           Dialogs.MessageDlg("Invalid drive " + Drive + ".", TMsgDlgType.mtError, OkButton, 0);
@@ -604,7 +604,7 @@ namespace ObmeRix
       Integer result = 0;
       Integer i = 0;
       DoDemoLimits();
-      if (Windows.GetDriveType(Drive + ":\\") != 5)
+      if (Windows.GetDriveType(Drive + ":\\") != Borland.Vcl.Windows.Unit.DRIVE_CDROM)
       {
         if (FShowMessages)
           Dialogs.MessageDlg("Invalid drive " + Drive + ".", TMsgDlgType.mtError, OkButton, 0);

@@ -284,7 +284,7 @@ namespace Borland.Vcl.FileCtrl
           FileCtl.CancelButton.Left = FileCtl.HelpButton.Left;
         }
         else FileCtl.HelpContext = (THelpContext) HelpCtx;
-        Result = FileCtl.ShowModal() == 1;
+        Result = FileCtl.ShowModal() == (int)TModalResult.mrOk;
         if (Result)
         {
           Directory = FileCtl.Directory;

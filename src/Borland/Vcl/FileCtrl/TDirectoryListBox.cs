@@ -141,7 +141,7 @@ namespace Borland.Vcl.FileCtrl
             this.ItemHeight = i;
         }
         
-        [MessageMethodAttribute(45070)]
+        [MessageMethodAttribute(Borland.Vcl.Messages.Unit.CM_FONTCHANGED)]
         public virtual void CMFontChanged(ref Borland.Vcl.Messages.TMessage Message)
         {
             base.CMFontChanged(ref Message);
@@ -205,13 +205,13 @@ namespace Borland.Vcl.FileCtrl
             int i;
             int n = 0;
             var s = default(Borland.Vcl.SysUtils.TSearchRec);
-            i = Borland.Vcl.SysUtils.Unit.FindFirst(Unit.SlashSep(ParentDirectory, "*.*"), 16, ref s);
+            i = Borland.Vcl.SysUtils.Unit.FindFirst(Unit.SlashSep(ParentDirectory, "*.*"), Borland.Vcl.SysUtils.Unit.faDirectory, ref s);
             try
             {
                 if (i == 0)
                     do
                     {
-                        if ((s.Attr & 16) == 16 && s.Name != "." && s.Name != "..")
+                        if ((s.Attr & Borland.Vcl.SysUtils.Unit.faDirectory) != 0 && s.Name != "." && s.Name != "..")
                         {
                             DirectoryList.Add(s.Name);
                             n++;

@@ -885,7 +885,7 @@ namespace Borland.Vcl.FileCtrl
             
         }
         
-        [Borland.Delphi.System.MessageMethodAttribute(45070)]
+        [Borland.Delphi.System.MessageMethodAttribute(Borland.Vcl.Messages.Unit.CM_FONTCHANGED)]
         public virtual void CMFontChanged(ref Borland.Vcl.Messages.TMessage Message)
         {
             base.CMFontChanged(ref Message);

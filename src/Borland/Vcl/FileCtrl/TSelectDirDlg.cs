@@ -53,12 +53,12 @@ namespace Borland.Vcl.FileCtrl
         public void NetClick(System.Object Sender)
         {
             if (WNetConnectDialog != null)
-                WNetConnectDialog.Invoke(Handle, 1);
+                WNetConnectDialog.Invoke(Handle, Unit.WNTYPE_DRIVE);
         }
 
         public void OKClick(System.Object Sender)
         {
-            if (AllowCreate && Prompt && !Unit.DirectoryExists(Directory) && Dialogs.Unit.MessageDlg(LoadResString("Borland.Vcl.Consts:SConfirmCreateDir"), Dialogs.TMsgDlgType.mtConfirmation, (Dialogs.TMsgDlgButtons)((1 << (int)Dialogs.TMsgDlgBtn.mbYes) | (1 << (int)Dialogs.TMsgDlgBtn.mbNo)), 0) != 6)
+            if (AllowCreate && Prompt && !Unit.DirectoryExists(Directory) && Dialogs.Unit.MessageDlg(LoadResString("Borland.Vcl.Consts:SConfirmCreateDir"), Dialogs.TMsgDlgType.mtConfirmation, (Dialogs.TMsgDlgButtons)((1 << (int)Dialogs.TMsgDlgBtn.mbYes) | (1 << (int)Dialogs.TMsgDlgBtn.mbNo)), 0) != (int)TModalResult.mrYes)
                 ModalResult = TModalResult.mrNone;
         }
 
