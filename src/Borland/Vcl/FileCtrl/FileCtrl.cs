@@ -65,12 +65,12 @@ namespace Borland.Vcl.FileCtrl
     public const byte WNTYPE_DRIVE = 0x00000001;
     private const int RPC_E_CHANGED_MODE = unchecked((int) 0x80010106);
     internal static readonly ushort[] Attributes = new ushort[] {
-      (ushort) Borland.Vcl.SysUtils.Unit.faReadOnly,
-      (ushort) Borland.Vcl.SysUtils.Unit.faHidden,
-      (ushort) Borland.Vcl.SysUtils.Unit.faSysFile,
-      (ushort) Borland.Vcl.SysUtils.Unit.faVolumeID,
-      (ushort) Borland.Vcl.SysUtils.Unit.faDirectory,
-      (ushort) Borland.Vcl.SysUtils.Unit.faArchive,
+      Borland.Vcl.SysUtils.Unit.faReadOnly,
+      Borland.Vcl.SysUtils.Unit.faHidden,
+      Borland.Vcl.SysUtils.Unit.faSysFile,
+      Borland.Vcl.SysUtils.Unit.faVolumeID,
+      Borland.Vcl.SysUtils.Unit.faDirectory,
+      Borland.Vcl.SysUtils.Unit.faArchive,
       0
     };
     private static void Delete(ref string S, int Index, int Count)
@@ -145,26 +145,26 @@ namespace Borland.Vcl.FileCtrl
     internal static string VolumeID(char DriveChar)
     {
       string Result;
-      int OldMode = (int) Borland.Vcl.Windows.Unit.SetErrorMode(1);
+      uint OldMode = Borland.Vcl.Windows.Unit.SetErrorMode(1);
       try
       {
         StringBuilder Buffer = new StringBuilder(260);
-        uint Temp1;
-        uint Temp2;
+        uint MaxComponentLength;
+        uint FileSystemFlags;
         if (Borland.Vcl.Windows.Unit.GetVolumeInformation(string.Concat(
           DriveChar.ToString(), ":\\"), 
-          Buffer, (uint) Buffer.Capacity, IntPtr.Zero, out Temp1, 
-          out Temp2, (StringBuilder) null, 0) != false) Result = Buffer.ToString();
+          Buffer, (uint) Buffer.Capacity, IntPtr.Zero, out MaxComponentLength, 
+          out FileSystemFlags, null, 0)) Result = Buffer.ToString();
         else Result = "";
-        if (DriveChar < 97)
+        if (DriveChar < 'a')
           Result = Borland.Vcl.SysUtils.Unit.UpperCase(Result);
         else Result = Borland.Vcl.SysUtils.Unit.LowerCase(Result);
         Result = Borland.Vcl.SysUtils.Unit.Format("[%s]", new object[]
-          {(object) Result});
+          {Result});
       }
       finally
       {
-        Borland.Vcl.Windows.Unit.SetErrorMode((uint) OldMode);
+        Borland.Vcl.Windows.Unit.SetErrorMode(OldMode);
       }
       return Result;
     }
@@ -175,10 +175,10 @@ namespace Borland.Vcl.FileCtrl
       string Result;
       string DevName = new string(new char[] {
         Borland.Delphi.System.Unit.UpCase(DriveChar), ':', '\0' });
-      uint Temp = (uint) Buffer.Capacity;
-      if (Borland.Vcl.Windows.Unit.WNetGetConnection(DevName, Buffer, ref Temp) == 0) {
+      uint BufferLength = (uint) Buffer.Capacity;
+      if (Borland.Vcl.Windows.Unit.WNetGetConnection(DevName, Buffer, ref BufferLength) == 0) {
         Result = Buffer.ToString();
-        if (DriveChar < 97) Result = Borland.Vcl.SysUtils.Unit.UpperCase(Result);
+        if (DriveChar < 'a') Result = Borland.Vcl.SysUtils.Unit.UpperCase(Result);
         else Result = Borland.Vcl.SysUtils.Unit.LowerCase(Result);
       }
       else Result = VolumeID(DriveChar);
@@ -260,7 +260,7 @@ namespace Borland.Vcl.FileCtrl
       int HelpCtx)
     {
       TSelectDirDlg FileCtl = new TSelectDirDlg(
-        (Component) Borland.Vcl.Forms.Unit.Application);
+        Borland.Vcl.Forms.Unit.Application);
       bool Result;
       try
       {
@@ -275,7 +275,7 @@ namespace Borland.Vcl.FileCtrl
             FileCtl.Width / 2;
           FileCtl.Top = Borland.Vcl.Forms.Unit.Screen.Height / 2 - 
             FileCtl.Height / 2;
-          FileCtl.FileList.Font.Color = unchecked((TColor) Borland.Vcl.Graphics.Unit.clGrayText);
+          FileCtl.FileList.Font.Color = Borland.Vcl.Graphics.Unit.clGrayText;
         }
         if (HelpCtx == 0)
         {
@@ -330,7 +330,7 @@ namespace Borland.Vcl.FileCtrl
           lpbrowseinfo.pidlRoot = pidlRoot;
           lpbrowseinfo.pszDisplayName = pszBuffer;
           lpbrowseinfo.lpszTitle = Caption;
-          lpbrowseinfo.ulFlags = (uint) 1;
+          lpbrowseinfo.ulFlags = 1;
           if ((Options & TSelectDirExtOpts.sdNewUI) != 0)
             lpbrowseinfo.ulFlags = lpbrowseinfo.ulFlags | 0x00000040;
           if ((Options & TSelectDirExtOpts.sdNewFolder) == 0)

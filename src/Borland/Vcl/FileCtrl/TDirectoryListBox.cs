@@ -136,8 +136,8 @@ namespace Borland.Vcl.FileCtrl
         internal void ResetItemHeight()
         {
             int i = Unit.GetItemHeight(this.Font);
-            if (i < ((Borland.Vcl.Graphics.TGraphic)this.OpenedBMP).Height + 1)
-                i = ((Borland.Vcl.Graphics.TGraphic)this.OpenedBMP).Height + 1;
+            if (i < this.OpenedBMP.Height + 1)
+                i = this.OpenedBMP.Height + 1;
             this.ItemHeight = i;
         }
         
@@ -191,10 +191,10 @@ namespace Borland.Vcl.FileCtrl
             b = this.Items.get_Objects(Index) as Borland.Vcl.Graphics.TBitmap;
             if (b != null)
             {
-                if (object.Equals(((object)(b)), ((object)(this.ClosedBMP))))
+                if (object.Equals(b, this.ClosedBMP))
                     x = (Unit.DirLevel(this.Directory) + 1 << 2) + 2;
-                m = ((Borland.Vcl.Graphics.TGraphic)b).Width;
-                c.BrushCopy(Borland.Vcl.Types.Unit.Bounds(Rect.Left + x, (Rect.Top + Rect.Bottom - ((Borland.Vcl.Graphics.TGraphic)b).Height) / 2, ((Borland.Vcl.Graphics.TGraphic)b).Width, ((Borland.Vcl.Graphics.TGraphic)b).Height), b, Borland.Vcl.Types.Unit.Bounds(0, 0, ((Borland.Vcl.Graphics.TGraphic)b).Width, ((Borland.Vcl.Graphics.TGraphic)b).Height), b.Canvas.get_Pixels(0, ((Borland.Vcl.Graphics.TGraphic)b).Height - 1));
+                m = b.Width;
+                c.BrushCopy(Borland.Vcl.Types.Unit.Bounds(Rect.Left + x, (Rect.Top + Rect.Bottom - b.Height) / 2, b.Width, b.Height), b, Borland.Vcl.Types.Unit.Bounds(0, 0, b.Width, b.Height), b.Canvas.get_Pixels(0, b.Height - 1));
             }
             c.TextOut(Rect.Left + m + x + 4, Rect.Top, this.DisplayCase(this.Items.get_Strings(Index)));
         }
@@ -234,7 +234,7 @@ namespace Borland.Vcl.FileCtrl
             int n, p;
             string s, s2;
             int c;
-            UInt32 dw4, dw5;
+            UInt32 FileSystemFlags, MaxComponentLength;
             int save;
             try
             {
@@ -242,14 +242,14 @@ namespace Borland.Vcl.FileCtrl
                 this.Items.Clear();
                 c = 0;
                 s2 = Borland.Vcl.SysUtils.Unit.ExtractFileDrive(this.Directory) + "\\";
-                Borland.Vcl.Windows.Unit.GetVolumeInformation(s2, null, ((UInt32)(0)), System.IntPtr.Zero, out dw5, out dw4, null, ((UInt32)(0)));
-                this.FPreserveCase = (dw4 & 3) != 0;
-                this.FCaseSensitive = (dw4 & 1) != 0;
+                Borland.Vcl.Windows.Unit.GetVolumeInformation(s2, null, 0, System.IntPtr.Zero, out MaxComponentLength, out FileSystemFlags, null, 0);
+                this.FPreserveCase = (FileSystemFlags & 3) != 0;
+                this.FCaseSensitive = (FileSystemFlags & 1) != 0;
                 if (s2 != null && s2.Length >= 2 && s2[1] == '\\')
                 {
                     this.Items.AddObject(s2, this.OpenedBMP);
                     c++;
-                    s = Borland.Delphi.System.Unit.Copy(this.Directory, s2.Length + 1, this.Directory != null ? ((int)(this.Directory.Length)) : 0);
+                    s = Borland.Delphi.System.Unit.Copy(this.Directory, s2.Length + 1, this.Directory != null ? this.Directory.Length : 0);
                 }
                 else
                     s = this.Directory;
@@ -279,9 +279,8 @@ namespace Borland.Vcl.FileCtrl
                 {
                     sl.Sorted = true;
                     this.ReadDirectoryNames(this.Directory, sl);
-                    int a = 0;
                     i = sl.Count - 1;
-                    n = a;
+                    n = 0;
                     if (i >= n)
                     {
                         i++;
@@ -317,13 +316,13 @@ namespace Borland.Vcl.FileCtrl
         {
             base.Notification(AComponent, Operation);
             if (Operation == Borland.Vcl.Classes.TOperation.opRemove)
-                if (object.Equals(((object)(AComponent)), ((object)(this.FFileList))))
+                if (object.Equals(AComponent, this.FFileList))
                     this.FFileList = null;
                 else
-                    if (object.Equals(((object)(AComponent)), ((object)(this.FDriveCombo))))
+                    if (object.Equals(AComponent, this.FDriveCombo))
                     this.FDriveCombo = null;
                 else
-                    if (object.Equals(((object)(AComponent)), ((object)(this.FDirLabel))))
+                    if (object.Equals(AComponent, this.FDirLabel))
                     this.FDirLabel = null;
         }
         
@@ -384,23 +383,20 @@ namespace Borland.Vcl.FileCtrl
                 if (Index == 0)
                     result = Borland.Vcl.SysUtils.Unit.ExtractFileDrive(d) + "\\";
                 else
-                    if (object.Equals(((object)(b)), ((object)(this.ClosedBMP))))
+                    if (object.Equals(b, this.ClosedBMP))
                     result = Unit.SlashSep(d, this.Items.get_Strings(Index));
                 else
-                        if (object.Equals(((object)(b)), ((object)(this.CurrentBMP))))
+                        if (object.Equals(b, this.CurrentBMP))
                     result = d;
                 else
                         {
                     p = 0;
                     c = 0;
-                    {
-                        string _1 = Borland.Vcl.SysUtils.Unit.ExtractFileDrive(d);
-                        Borland.Delphi.System.Unit.Delete(ref d, 1, _1 != null ? ((int)(_1.Length)) : 0);
-                    }
+                    Borland.Delphi.System.Unit.Delete(ref d, 1, Borland.Vcl.SysUtils.Unit.ExtractFileDrive(d).Length);
                     while (c != Index + 1)
                     {
                         p++;
-                        if (p > (d != null ? ((int)(d.Length)) : 0))
+                        if (p > (d != null ? d.Length : 0))
                         {
                             break;
                         }

@@ -39,38 +39,35 @@ namespace Borland.Vcl.FileCtrl
         
         internal void SetDrive(char NewDrive)
         {
-            if ((ItemIndex < 0 || (Borland.Delphi.System.Unit.UpCase(NewDrive)) != (Borland.Delphi.System.Unit.UpCase(FDrive))))
+            if (ItemIndex < 0 || Borland.Delphi.System.Unit.UpCase(NewDrive) != Borland.Delphi.System.Unit.UpCase(FDrive))
             {
-                if (NewDrive == (char)(0))
+                if (NewDrive == '\0')
                 {
                     FDrive = NewDrive;
                     ItemIndex = -1;
                 }
                 else
                 {
-                    if ((TextCase == TTextCase.tcUpperCase))
-                        FDrive = (char)(Borland.Delphi.System.Unit.UpCase(NewDrive));
+                    if (TextCase == TTextCase.tcUpperCase)
+                        FDrive = Borland.Delphi.System.Unit.UpCase(NewDrive);
                     else
-                        FDrive = (char)((Borland.Delphi.System.Unit.UpCase(NewDrive)) + (sbyte)(32));
+                        FDrive = (char)(Borland.Delphi.System.Unit.UpCase(NewDrive) + 32);
                     {
-                        int aa = 0;
-                        int s;
-                        int y = Items.Count - 1;
-                        s = aa;
-                        if (y >= s)
+                        int I = 0;
+                        int Count = Items.Count;
+                        if (Count > I)
                         {
-                            y++;
                             do
                             {
-                                string z = Items[s];
-                                if ((Borland.Delphi.System.Unit.UpCase(z[0])) == (Borland.Delphi.System.Unit.UpCase(FDrive)) && (z[1]) == ':')
+                                string Item = Items[I];
+                                if (Borland.Delphi.System.Unit.UpCase(Item[0]) == Borland.Delphi.System.Unit.UpCase(FDrive) && Item[1] == ':')
                                 {
-                                    ItemIndex = s;
+                                    ItemIndex = I;
                                     break;
                                 };
-                                s++;
+                                I++;
                             }
-                            while (!(s == y));
+                            while (!(I == Count));
                         };
                     };
                 };
@@ -84,9 +81,9 @@ namespace Borland.Vcl.FileCtrl
         {
             FTextCase = NewTextCase;
             {
-                char s = FDrive;
+                char OldDrive = FDrive;
                 BuildList();
-                SetDrive(s);
+                SetDrive(OldDrive);
             };
         }
         
@@ -95,32 +92,32 @@ namespace Borland.Vcl.FileCtrl
             public char DriveChar;
         }
         
-        static void AddVolumeItem(ref DriveEntry s, TDriveComboBox Self, string VolName, object Obj)
+        static void AddVolumeItem(ref DriveEntry Entry, TDriveComboBox Self, string VolName, object Obj)
         {
-            Self.Items.AddObject(Borland.Vcl.SysUtils.Unit.Format("%s: %s", new object[] {s.DriveChar, VolName}), (System.Object)Obj);
+            Self.Items.AddObject(Borland.Vcl.SysUtils.Unit.Format("%s: %s", new object[] {Entry.DriveChar, VolName}), Obj);
         }
         
         internal void ReadBitmaps()
         {
-            System.Reflection.Assembly s = (System.Reflection.Assembly.GetExecutingAssembly());
+            System.Reflection.Assembly Module = System.Reflection.Assembly.GetExecutingAssembly();
             FloppyBMP = new Borland.Vcl.Graphics.TBitmap();
-            FloppyBMP.LoadFromResourceName("FLOPPY", "Borland.Vcl.FileCtrl", s, null);
+            FloppyBMP.LoadFromResourceName("FLOPPY", "Borland.Vcl.FileCtrl", Module, null);
             FixedBMP = new Borland.Vcl.Graphics.TBitmap();
-            FixedBMP.LoadFromResourceName("HARD", "Borland.Vcl.FileCtrl", s, null);
+            FixedBMP.LoadFromResourceName("HARD", "Borland.Vcl.FileCtrl", Module, null);
             NetworkBMP = new Borland.Vcl.Graphics.TBitmap();
-            NetworkBMP.LoadFromResourceName("NETWORK", "Borland.Vcl.FileCtrl", s, null);
+            NetworkBMP.LoadFromResourceName("NETWORK", "Borland.Vcl.FileCtrl", Module, null);
             CDROMBMP = new Borland.Vcl.Graphics.TBitmap();
-            CDROMBMP.LoadFromResourceName("CDROM", "Borland.Vcl.FileCtrl", s, null);
+            CDROMBMP.LoadFromResourceName("CDROM", "Borland.Vcl.FileCtrl", Module, null);
             RAMBMP = new Borland.Vcl.Graphics.TBitmap();
-            RAMBMP.LoadFromResourceName("RAM", "Borland.Vcl.FileCtrl", s, null);
+            RAMBMP.LoadFromResourceName("RAM", "Borland.Vcl.FileCtrl", Module, null);
         }
         
         internal void ResetItemHeight()
         {
-            int s = (Unit.GetItemHeight(Font));
-            if (s < (FloppyBMP.Height))
-                s = FloppyBMP.Height;
-            ItemHeight = s;
+            int H = Unit.GetItemHeight(Font);
+            if (H < FloppyBMP.Height)
+                H = FloppyBMP.Height;
+            ItemHeight = H;
         }
         
         [System.ComponentModel.Browsable(false)]
@@ -902,18 +899,18 @@ namespace Borland.Vcl.FileCtrl
         
         protected internal override void DrawItem(int Index, Borland.Vcl.Types.TRect Rect, Borland.Vcl.Windows.TOwnerDrawState State)
         {
-            Borland.Vcl.Graphics.TBitmap s;
-            int y;
-            Borland.Vcl.Graphics.TCanvas z = Canvas;
-            z.FillRect(Rect);
-            y = 16;
-            s = Items.get_Objects(Index) as Borland.Vcl.Graphics.TBitmap;
-            if (s != null)
+            Borland.Vcl.Graphics.TBitmap Bitmap;
+            int BmpWidth;
+            Borland.Vcl.Graphics.TCanvas Canvas = this.Canvas;
+            Canvas.FillRect(Rect);
+            BmpWidth = 16;
+            Bitmap = Items.get_Objects(Index) as Borland.Vcl.Graphics.TBitmap;
+            if (Bitmap != null)
             {
-                y = s.Width;
-                z.BrushCopy(Borland.Vcl.Types.Unit.Bounds(Rect.Left + 2, (Rect.Top + Rect.Bottom - s.Height) / 2, s.Width, s.Height), s, Borland.Vcl.Types.Unit.Bounds(0, 0, s.Width, s.Height), s.Canvas.get_Pixels(0, s.Height - 1));
+                BmpWidth = Bitmap.Width;
+                Canvas.BrushCopy(Borland.Vcl.Types.Unit.Bounds(Rect.Left + 2, (Rect.Top + Rect.Bottom - Bitmap.Height) / 2, Bitmap.Width, Bitmap.Height), Bitmap, Borland.Vcl.Types.Unit.Bounds(0, 0, Bitmap.Width, Bitmap.Height), Bitmap.Canvas.get_Pixels(0, Bitmap.Height - 1));
             };
-            Rect.Left = Rect.Left + y + 6;
+            Rect.Left = Rect.Left + BmpWidth + 6;
             Borland.Vcl.Windows.Unit.DrawText(Canvas.Handle, Items[Index], -1, ref Rect, 2084);
         }
         
@@ -926,51 +923,51 @@ namespace Borland.Vcl.FileCtrl
         
         protected internal virtual void BuildList()
         {
-            uint s;
-            DriveEntry y;
-            int z;
-            TDriveType aa;
+            uint DriveBit;
+            DriveEntry Entry;
+            int DriveNum;
+            TDriveType DriveType;
             Clear();
-            uint ab = Borland.Vcl.Windows.Unit.GetLogicalDrives();
-            s = 1;
-            z = 0;
+            uint DriveBits = Borland.Vcl.Windows.Unit.GetLogicalDrives();
+            DriveBit = 1;
+            DriveNum = 0;
             do
             {
-                if ((s & ab) == 0)
-                    s <<= 1;
+                if ((DriveBit & DriveBits) == 0)
+                    DriveBit <<= 1;
                 else
                 {
-                    s <<= 1;
-                    y.DriveChar = (char)(z + 97);
-                    aa = (TDriveType)((byte)(Borland.Vcl.Windows.Unit.GetDriveType((y.DriveChar + ":\\"))));
+                    DriveBit <<= 1;
+                    Entry.DriveChar = (char)('a' + DriveNum);
+                    DriveType = (TDriveType)Borland.Vcl.Windows.Unit.GetDriveType(Entry.DriveChar + ":\\");
                     if (TextCase == TTextCase.tcUpperCase)
-                        y.DriveChar = (char)(Borland.Delphi.System.Unit.UpCase(y.DriveChar));
-                    switch (aa)
+                        Entry.DriveChar = Borland.Delphi.System.Unit.UpCase(Entry.DriveChar);
+                    switch (DriveType)
                     {
                         case TDriveType.dtUnknown:
                             break;
                         case TDriveType.dtNoDrive:
                             break;
                         case TDriveType.dtFloppy:
-                            Items.AddObject((y.DriveChar + ":"), (System.Object)FloppyBMP);
+                            Items.AddObject(Entry.DriveChar + ":", FloppyBMP);
                             break;
                         case TDriveType.dtFixed:
-                            AddVolumeItem(ref y, this, Borland.Vcl.FileCtrl.Unit.VolumeID(y.DriveChar), FixedBMP);
+                            AddVolumeItem(ref Entry, this, Borland.Vcl.FileCtrl.Unit.VolumeID(Entry.DriveChar), FixedBMP);
                             break;
                         case TDriveType.dtNetwork:
-                            AddVolumeItem(ref y, this, Borland.Vcl.FileCtrl.Unit.NetworkVolume(y.DriveChar), NetworkBMP);
+                            AddVolumeItem(ref Entry, this, Borland.Vcl.FileCtrl.Unit.NetworkVolume(Entry.DriveChar), NetworkBMP);
                             break;
                         case TDriveType.dtCDROM:
-                            AddVolumeItem(ref y, this, Borland.Vcl.FileCtrl.Unit.VolumeID(y.DriveChar), CDROMBMP);
+                            AddVolumeItem(ref Entry, this, Borland.Vcl.FileCtrl.Unit.VolumeID(Entry.DriveChar), CDROMBMP);
                             break;
                         case TDriveType.dtRAM:
-                            AddVolumeItem(ref y, this, Borland.Vcl.FileCtrl.Unit.VolumeID(y.DriveChar), RAMBMP);
+                            AddVolumeItem(ref Entry, this, Borland.Vcl.FileCtrl.Unit.VolumeID(Entry.DriveChar), RAMBMP);
                             break;
                     };
                 };
-                z++;
+                DriveNum++;
             }
-            while (!(z == 26));
+            while (!(DriveNum == 26));
         }
         
         protected internal override void Notification(System.ComponentModel.Component AComponent, Borland.Vcl.Classes.TOperation Operation)
@@ -984,11 +981,11 @@ namespace Borland.Vcl.FileCtrl
         {
             Style = TComboBoxStyle.csOwnerDrawFixed;
             ReadBitmaps();
-            string s = null;
-            Borland.Delphi.System.Unit.GetDir((byte)0, ref s);
-            FDrive = s[0];
+            string Dir = null;
+            Borland.Delphi.System.Unit.GetDir(0, ref Dir);
+            FDrive = Dir[0];
             if (FDrive == '\\')
-                FDrive = (char)(0);
+                FDrive = '\0';
             ResetItemHeight();
         }
         
