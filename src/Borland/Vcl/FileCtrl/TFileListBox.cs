@@ -39,7 +39,7 @@ namespace Borland.Vcl.FileCtrl {
         internal string GetFileName() {
             int I;
             I = ItemIndex;
-            if ((I < 0) || (Items.Count == (int) 0) || ! base.get_Selected(I)) return "";
+            if ((I < 0) || (Items.Count == 0) || ! base.get_Selected(I)) return "";
             else return Items.get_Strings(I);
         }
 
@@ -54,7 +54,7 @@ namespace Borland.Vcl.FileCtrl {
         internal void SetFileEdit(TEdit Value) {
             FFileEdit = Value;
             if (FFileEdit != null) {
-                FFileEdit.FreeNotification((Component) this);
+                FFileEdit.FreeNotification(this);
                 if (SysUtils.Unit.CompareStr(GetFileName(), "") != 0)
                 FFileEdit.Text = GetFileName();
                 else
@@ -95,21 +95,17 @@ namespace Borland.Vcl.FileCtrl {
         }
 
         internal void SetShowGlyphs(bool Value) {
-            bool doUpdate;
-            doUpdate = true;
             if (FShowGlyphs != Value) {
                 FShowGlyphs = Value;
-                if (FShowGlyphs == doUpdate && ItemHeight < ExeBMP.Height + 1) ResetItemHeight();
+                if (FShowGlyphs && ItemHeight < ExeBMP.Height + 1) ResetItemHeight();
                 Invalidate();
             }
         }
 
         internal void ResetItemHeight() {
-            bool doUpdate;
             int H;
-            doUpdate = true;
             H = FileCtrl.Unit.GetItemHeight(Font);
-            if (FShowGlyphs == doUpdate && H < ExeBMP.Height + 1) H = ExeBMP.Height + 1;
+            if (FShowGlyphs && H < ExeBMP.Height + 1) H = ExeBMP.Height + 1;
             ItemHeight = H;
         }
 
@@ -184,7 +180,7 @@ namespace Borland.Vcl.FileCtrl {
                             FileName = TempMask.Substring(LastPos, EndPos - LastPos);
                             else
                             FileName = TempMask.Substring(LastPos);
-                            if (SysUtils.Unit.FindFirst(FileName, Attr, ref SearchRec) == (int) 0) {
+                            if (SysUtils.Unit.FindFirst(FileName, Attr, ref SearchRec) == 0) {
                                 do {
                                     if ((FileType & TFileType.ftNormal) != 0 || (SearchRec.Attr & Attr) != 0) if ((SearchRec.Attr & SysUtils.Unit.faDirectory) != 0) {
                                         Loop = Items.Add(SysUtils.Unit.Format("[%s]", new object[]{SearchRec.Name}));
@@ -193,10 +189,10 @@ namespace Borland.Vcl.FileCtrl {
                                     else {
                                         FileName = SysUtils.Unit.LowerCase(SysUtils.Unit.ExtractFileExt(SearchRec.Name));
                                         {
-                                            TBitmap temp5;
-                                            temp5 = UnknownBMP;
-                                            if (SysUtils.Unit.CompareStr(FileName, ".exe") == 0 || SysUtils.Unit.CompareStr(FileName, ".com") == 0 || SysUtils.Unit.CompareStr(FileName, ".bat") == 0 || SysUtils.Unit.CompareStr(FileName, ".pif") == 0) temp5 = ExeBMP;
-                                            Loop = Items.AddObject(SearchRec.Name, temp5);
+                                            TBitmap Glyph;
+                                            Glyph = UnknownBMP;
+                                            if (SysUtils.Unit.CompareStr(FileName, ".exe") == 0 || SysUtils.Unit.CompareStr(FileName, ".com") == 0 || SysUtils.Unit.CompareStr(FileName, ".bat") == 0 || SysUtils.Unit.CompareStr(FileName, ".pif") == 0) Glyph = ExeBMP;
+                                            Loop = Items.AddObject(SearchRec.Name, Glyph);
                                         }
                                     }
                                     if (Loop == 100) Forms.Unit.Screen.Cursor = Controls.Unit.crHourGlass;
@@ -234,9 +230,9 @@ namespace Borland.Vcl.FileCtrl {
 
         protected internal override void Notification(Component AComponent, TOperation Operation) {
             base.Notification(AComponent, Operation);
-            if (Operation == TOperation.opRemove) if (object.Equals((object) AComponent, (object) FFileEdit)) FFileEdit = null;
-            else if (object.Equals((object) AComponent, (object) FDirList)) FDirList = null;
-            else if (object.Equals((object) AComponent, (object) FFilterCombo)) FFilterCombo = null;
+            if (Operation == TOperation.opRemove) if (object.Equals(AComponent, FFileEdit)) FFileEdit = null;
+            else if (object.Equals(AComponent, FDirList)) FDirList = null;
+            else if (object.Equals(AComponent, FFilterCombo)) FFilterCombo = null;
         }
 
         protected internal virtual string GetFilePath() {

@@ -12,19 +12,11 @@ using Borland.Vcl.SysUtils;
 
 namespace Borland.Vcl.FileCtrl
 {
-    #region Type Declarations
-
     public class TFilterComboBox : TCustomComboBox
     {
-        #region Fields (3)
-
         internal string FFilter;
         internal TFileListBox FFileList;
         internal Borland.Vcl.Classes.TStringList MaskList;
-
-        #endregion Fields
-
-        #region Methods
 
         internal bool IsFilterStored()
         {
@@ -161,10 +153,6 @@ namespace Borland.Vcl.FileCtrl
                 base.Text = value;
             }
         }
-
-        #endregion Methods
-
-        #region Properties
 
         public TAnchors Anchors
         {
@@ -753,9 +741,5 @@ namespace Borland.Vcl.FileCtrl
                 base.OnStartDrag = value;
             }
         }
-
-        #endregion Properties
     }
-
-    #endregion Type Declarations
 }

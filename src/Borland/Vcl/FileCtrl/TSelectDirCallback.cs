@@ -26,7 +26,7 @@ namespace Borland.Vcl.FileCtrl
 
             if (uMsg == BFFM_INITIALIZED)
             {
-                M = Forms.Unit.Screen.MonitorFromWindow((int)((Controls.TWinControl)Forms.Unit.Application.MainForm).Handle, TMonitorDefaultTo.mdNearest);
+                M = Forms.Unit.Screen.MonitorFromWindow((int)Forms.Unit.Application.MainForm.Handle, TMonitorDefaultTo.mdNearest);
 
                 Windows.Unit.GetWindowRect(Wnd, out R);
 

@@ -82,10 +82,7 @@ namespace Borland.Vcl.FileCtrl
         {
             get
             {
-                bool result = default(bool);
-
-                result = FAllowCreate;
-                return result;
+                return FAllowCreate;
             }
 
             set
@@ -99,10 +96,7 @@ namespace Borland.Vcl.FileCtrl
         {
             get
             {
-                bool result = default(bool);
-
-                result = FPrompt;
-                return result;
+                return FPrompt;
             }
 
             set
@@ -129,7 +123,7 @@ namespace Borland.Vcl.FileCtrl
                     }
                     catch
                     {
-                        Borland.Delphi.System.Unit.GetDir((byte)0, ref Dir);
+                        Borland.Delphi.System.Unit.GetDir(0, ref Dir);
                         DriveList.Drive = Dir[0];
                         DirList.Directory = Dir;
                     }
@@ -154,10 +148,7 @@ namespace Borland.Vcl.FileCtrl
         {
             get
             {
-                string result = default(string);
-
-                result = GetDirectory();
-                return result;
+                return GetDirectory();
             }
 
             [param: In]
