@@ -31,8 +31,7 @@ namespace ObmeRix
           --i;
           if (i == 0) break;
         }
-      string result = i > 0 ? s.Substring(0, i) : "";
-      return result;
+      return i > 0 ? s.Substring(0, i) : "";
     }
     internal string StripQuotes(string s)
     {
@@ -95,9 +94,7 @@ namespace ObmeRix
     {
       get
       {
-        double result = 0;
-        result = FVersion;
-        return result;
+        return FVersion;
       }
     }
     public TObmeRix(System.ComponentModel.Component AOwner)
@@ -154,11 +151,11 @@ namespace ObmeRix
     }
     public Integer BurnData(char Drive)
     {
-      var temp_string = "";
+      var CommandLine = "";
       Integer result = 0;
-      string s = null;
-      Integer i = 0;
-      Integer value = 0;
+      string SpeedStr = null;
+      Integer ExitCode = 0;
+      Integer I = 0;
       DoDemoLimits();
       if (Windows.GetDriveType(Drive + ":\\") != Borland.Vcl.Windows.Unit.DRIVE_CDROM)
       {
@@ -176,64 +173,64 @@ namespace ObmeRix
         
       else
       {
-        s = SysUtils.IntToStr(FSpeed);
-        temp_string = "\"" + NeroCmdLocation + "\" --write --drivename \"" + Drive + "\"" + " --real ";
+        SpeedStr = SysUtils.IntToStr(FSpeed);
+        CommandLine = "\"" + NeroCmdLocation + "\" --write --drivename \"" + Drive + "\"" + " --real ";
         if (FTao)
-          temp_string += "--tao ";
+          CommandLine += "--tao ";
         if (SysUtils.Trim(FArtist) != "")
-          temp_string = temp_string + "--artist \"" + StripQuotes(SysUtils.Trim(FArtist)) + "\"" + " ";
+          CommandLine = CommandLine + "--artist \"" + StripQuotes(SysUtils.Trim(FArtist)) + "\"" + " ";
         if (SysUtils.Trim(FTitle) != "")
-          temp_string = temp_string + "--title \"" + StripQuotes(SysUtils.Trim(FTitle)) + "\"" + " ";
-        temp_string += "--recursive ";
-        temp_string = temp_string + "--speed " + s + " ";
-        temp_string = temp_string + "--iso \"" + StripQuotes(FVolume) + "\"" + " ";
+          CommandLine = CommandLine + "--title \"" + StripQuotes(SysUtils.Trim(FTitle)) + "\"" + " ";
+        CommandLine += "--recursive ";
+        CommandLine = CommandLine + "--speed " + SpeedStr + " ";
+        CommandLine = CommandLine + "--iso \"" + StripQuotes(FVolume) + "\"" + " ";
         if (FContinueSession > -1)
-          temp_string = temp_string + "--import \"" + SysUtils.IntToStr(FContinueSession) + "\"" + " ";
+          CommandLine = CommandLine + "--import \"" + SysUtils.IntToStr(FContinueSession) + "\"" + " ";
         if (FSpeedTest)
-          temp_string += "--speedtest ";
+          CommandLine += "--speedtest ";
         if (FCloseSession)
-          temp_string += "--close_session ";
+          CommandLine += "--close_session ";
         if (FDetectNonEmptyDisk)
-          temp_string += "--detect_non_empty_disk ";
+          CommandLine += "--detect_non_empty_disk ";
         if (FUnderrunProtection)
-          temp_string += "--underrun_prot ";
+          CommandLine += "--underrun_prot ";
         if (FDisableEject)
-          temp_string += "--disable_eject ";
+          CommandLine += "--disable_eject ";
         if (FVerify)
-          temp_string += "--verify ";
+          CommandLine += "--verify ";
         if (FDVD)
-          temp_string += "--dvd ";
-        for (value = 0; value <= FFiles.Count - 1; value++)
-          if (SysUtils.FileExists(FFiles[value]) || SysUtils.DirectoryExists(FFiles[value]))
-            temp_string = temp_string + "\"" + StripQuotes(FFiles[value]) + "\" ";
+          CommandLine += "--dvd ";
+        for (I = 0; I <= FFiles.Count - 1; I++)
+          if (SysUtils.FileExists(FFiles[I]) || SysUtils.DirectoryExists(FFiles[I]))
+            CommandLine = CommandLine + "\"" + StripQuotes(FFiles[I]) + "\" ";
         if (ForceEraseDisk)
-          temp_string += "--force_erase_disk ";
+          CommandLine += "--force_erase_disk ";
         if (FSynchronous)
         {
-          i = ExecuteAndWait(temp_string, BoolToIntNeg(FHideNeroCmd));
-          if (i == 0)
+          ExitCode = ExecuteAndWait(CommandLine, BoolToIntNeg(FHideNeroCmd));
+          if (ExitCode == 0)
           {
             if (FOnSuccess != null)
               FOnSuccess(this);
           }
           else
             if (FOnError != null)
-            FOnError(this, i);
+            FOnError(this, ExitCode);
         }
         else
-          Windows.WinExec(temp_string, (uint)BoolToIntNeg(FHideNeroCmd));
-        result = i;
+          Windows.WinExec(CommandLine, (uint)BoolToIntNeg(FHideNeroCmd));
+        result = ExitCode;
       }
         
       return result;
     }
     public Integer BurnAudio(char Drive)
     {
-      var temp_string = "";
+      var CommandLine = "";
       Integer result = 0;
-      string s = null;
-      Integer i = 0;
-      Integer value = 0;
+      string SpeedStr = null;
+      Integer ExitCode = 0;
+      Integer I = 0;
       DoDemoLimits();
       if (Windows.GetDriveType(Drive + ":\\") != Borland.Vcl.Windows.Unit.DRIVE_CDROM)
       {
@@ -251,48 +248,48 @@ namespace ObmeRix
         
       else
       {
-        s = SysUtils.IntToStr(FSpeed);
-        temp_string = "\"" + NeroCmdLocation + "\" --write --drivename \"" + Drive + "\"" + " --real ";
+        SpeedStr = SysUtils.IntToStr(FSpeed);
+        CommandLine = "\"" + NeroCmdLocation + "\" --write --drivename \"" + Drive + "\"" + " --real ";
         if (FTao)
-          temp_string += "--tao ";
+          CommandLine += "--tao ";
         if (SysUtils.Trim(FArtist) != "")
-          temp_string = temp_string + "--artist \"" + StripQuotes(SysUtils.Trim(FArtist)) + "\"" + " ";
+          CommandLine = CommandLine + "--artist \"" + StripQuotes(SysUtils.Trim(FArtist)) + "\"" + " ";
         if (SysUtils.Trim(FTitle) != "")
-          temp_string = temp_string + "--title \"" + StripQuotes(SysUtils.Trim(FTitle)) + "\"" + " ";
-        temp_string += "--recursive ";
-        temp_string = temp_string + "--speed " + s + " ";
+          CommandLine = CommandLine + "--title \"" + StripQuotes(SysUtils.Trim(FTitle)) + "\"" + " ";
+        CommandLine += "--recursive ";
+        CommandLine = CommandLine + "--speed " + SpeedStr + " ";
         if (FDisableEject)
-          temp_string += "--disable_eject ";
-        temp_string = temp_string + "--audio" + " ";
-        for (value = 0; value <= FFiles.Count - 1; value++)
-          if (SysUtils.FileExists(FFiles[value]) || SysUtils.DirectoryExists(FFiles[value]))
-            temp_string = temp_string + "\"" + StripQuotes(FFiles[value]) + "\" ";
+          CommandLine += "--disable_eject ";
+        CommandLine = CommandLine + "--audio" + " ";
+        for (I = 0; I <= FFiles.Count - 1; I++)
+          if (SysUtils.FileExists(FFiles[I]) || SysUtils.DirectoryExists(FFiles[I]))
+            CommandLine = CommandLine + "\"" + StripQuotes(FFiles[I]) + "\" ";
         if (FSynchronous)
         {
-          i = ExecuteAndWait(temp_string, BoolToIntNeg(FHideNeroCmd));
-          if (i == 0)
+          ExitCode = ExecuteAndWait(CommandLine, BoolToIntNeg(FHideNeroCmd));
+          if (ExitCode == 0)
           {
             if (FOnSuccess != null)
               FOnSuccess(this);
           }
           else
             if (FOnError != null)
-            FOnError(this, i);
+            FOnError(this, ExitCode);
         }
         else
-          Windows.WinExec(temp_string, (uint)BoolToIntNeg(FHideNeroCmd));
-        result = i;
+          Windows.WinExec(CommandLine, (uint)BoolToIntNeg(FHideNeroCmd));
+        result = ExitCode;
       }
         
       return result;
     }
     public Integer BurnVideo(char Drive)
     {
-      var temp_string = "";
+      var CommandLine = "";
       Integer result = 0;
-      string s = null;
-      Integer i = 0;
-      Integer value = 0;
+      string SpeedStr = null;
+      Integer ExitCode = 0;
+      Integer I = 0;
       DoDemoLimits();
       if (Windows.GetDriveType(Drive + ":\\") != Borland.Vcl.Windows.Unit.DRIVE_CDROM)
       {
@@ -310,50 +307,50 @@ namespace ObmeRix
         
       else
       {
-        s = SysUtils.IntToStr(FSpeed);
-        temp_string = "\"" + NeroCmdLocation + "\" --write --drivename \"" + Drive + "\"" + " --real ";
+        SpeedStr = SysUtils.IntToStr(FSpeed);
+        CommandLine = "\"" + NeroCmdLocation + "\" --write --drivename \"" + Drive + "\"" + " --real ";
         if (FTao)
-          temp_string += "--tao ";
+          CommandLine += "--tao ";
         if (FDisableEject)
-          temp_string += "--disable_eject ";
-        temp_string += "--videocd ";
-        temp_string += "--recursive ";
-        temp_string = temp_string + "--speed " + s + " ";
+          CommandLine += "--disable_eject ";
+        CommandLine += "--videocd ";
+        CommandLine += "--recursive ";
+        CommandLine = CommandLine + "--speed " + SpeedStr + " ";
         if (FSpeedTest)
-          temp_string += "--speedtest ";
+          CommandLine += "--speedtest ";
         if (FCloseSession)
-          temp_string += "--close_session ";
-        for (value = 0; value <= FFiles.Count - 1; value++)
-          if (SysUtils.FileExists(FFiles[value]) || SysUtils.DirectoryExists(FFiles[value]))
-            temp_string = temp_string + "\"" + StripQuotes(FFiles[value]) + "\" ";
+          CommandLine += "--close_session ";
+        for (I = 0; I <= FFiles.Count - 1; I++)
+          if (SysUtils.FileExists(FFiles[I]) || SysUtils.DirectoryExists(FFiles[I]))
+            CommandLine = CommandLine + "\"" + StripQuotes(FFiles[I]) + "\" ";
         if (ForceEraseDisk)
-          temp_string += "--force_erase_disk ";
+          CommandLine += "--force_erase_disk ";
         if (FSynchronous)
         {
-          i = ExecuteAndWait(temp_string, BoolToIntNeg(FHideNeroCmd));
-          if (i == 0)
+          ExitCode = ExecuteAndWait(CommandLine, BoolToIntNeg(FHideNeroCmd));
+          if (ExitCode == 0)
           {
             if (FOnSuccess != null)
               FOnSuccess(this);
           }
           else
             if (FOnError != null)
-            FOnError(this, i);
+            FOnError(this, ExitCode);
         }
         else
-          Windows.WinExec(temp_string, (uint)BoolToIntNeg(FHideNeroCmd));
-        result = i;
+          Windows.WinExec(CommandLine, (uint)BoolToIntNeg(FHideNeroCmd));
+        result = ExitCode;
       }
         
       return result;
     }
     public Integer BurnSuperVideo(char Drive)
     {
-      var temp_string = "";
+      var CommandLine = "";
       Integer result = 0;
-      string s = null;
-      Integer i = 0;
-      Integer value = 0;
+      string SpeedStr = null;
+      Integer ExitCode = 0;
+      Integer I = 0;
       DoDemoLimits();
       if (Windows.GetDriveType(Drive + ":\\") != Borland.Vcl.Windows.Unit.DRIVE_CDROM)
       {
@@ -371,50 +368,50 @@ namespace ObmeRix
         
       else
       {
-        s = SysUtils.IntToStr(FSpeed);
-        temp_string = "\"" + NeroCmdLocation + "\" --write --drivename \"" + Drive + "\"" + " --real ";
+        SpeedStr = SysUtils.IntToStr(FSpeed);
+        CommandLine = "\"" + NeroCmdLocation + "\" --write --drivename \"" + Drive + "\"" + " --real ";
         if (FTao)
-          temp_string += "--tao ";
+          CommandLine += "--tao ";
         if (FDisableEject)
-          temp_string += "--disable_eject ";
-        temp_string += "--svideocd ";
-        temp_string += "--recursive ";
-        temp_string = temp_string + "--speed " + s + " ";
+          CommandLine += "--disable_eject ";
+        CommandLine += "--svideocd ";
+        CommandLine += "--recursive ";
+        CommandLine = CommandLine + "--speed " + SpeedStr + " ";
         if (FSpeedTest)
-          temp_string += "--speedtest ";
+          CommandLine += "--speedtest ";
         if (FCloseSession)
-          temp_string += "--close_session ";
-        for (value = 0; value <= FFiles.Count - 1; value++)
-          if (SysUtils.FileExists(FFiles[value]) || SysUtils.DirectoryExists(FFiles[value]))
-            temp_string = temp_string + "\"" + StripQuotes(FFiles[value]) + "\" ";
+          CommandLine += "--close_session ";
+        for (I = 0; I <= FFiles.Count - 1; I++)
+          if (SysUtils.FileExists(FFiles[I]) || SysUtils.DirectoryExists(FFiles[I]))
+            CommandLine = CommandLine + "\"" + StripQuotes(FFiles[I]) + "\" ";
         if (ForceEraseDisk)
-          temp_string += "--force_erase_disk ";
+          CommandLine += "--force_erase_disk ";
         if (FSynchronous)
         {
-          i = ExecuteAndWait(temp_string, BoolToIntNeg(FHideNeroCmd));
-          if (i == 0)
+          ExitCode = ExecuteAndWait(CommandLine, BoolToIntNeg(FHideNeroCmd));
+          if (ExitCode == 0)
           {
             if (FOnSuccess != null)
               FOnSuccess(this);
           }
           else
             if (FOnError != null)
-            FOnError(this, i);
+            FOnError(this, ExitCode);
         }
         else
-          Windows.WinExec(temp_string, (uint)BoolToIntNeg(FHideNeroCmd));
-        result = i;
+          Windows.WinExec(CommandLine, (uint)BoolToIntNeg(FHideNeroCmd));
+        result = ExitCode;
       }
         
       return result;
     }
     public Integer BurnDVDVideo(char Drive)
     {
-      var temp_string = "";
+      var CommandLine = "";
       Integer result = 0;
-      string s = null;
-      Integer i = 0;
-      Integer value = 0;
+      string SpeedStr = null;
+      Integer ExitCode = 0;
+      Integer I = 0;
       DoDemoLimits();
       if (Windows.GetDriveType(Drive + ":\\") != Borland.Vcl.Windows.Unit.DRIVE_CDROM)
       {
@@ -432,63 +429,63 @@ namespace ObmeRix
         
       else
       {
-        s = SysUtils.IntToStr(FSpeed);
-        temp_string = "\"" + NeroCmdLocation + "\" --write --drivename \"" + Drive + "\"" + " --real ";
+        SpeedStr = SysUtils.IntToStr(FSpeed);
+        CommandLine = "\"" + NeroCmdLocation + "\" --write --drivename \"" + Drive + "\"" + " --real ";
         if (FTao)
-          temp_string += "--tao ";
+          CommandLine += "--tao ";
         if (SysUtils.Trim(FArtist) != "")
-          temp_string = temp_string + "--artist \"" + StripQuotes(SysUtils.Trim(FArtist)) + "\"" + " ";
+          CommandLine = CommandLine + "--artist \"" + StripQuotes(SysUtils.Trim(FArtist)) + "\"" + " ";
         if (SysUtils.Trim(FTitle) != "")
-          temp_string = temp_string + "--title \"" + StripQuotes(SysUtils.Trim(FTitle)) + "\"" + " ";
-        temp_string += "--recursive ";
-        temp_string = temp_string + "--speed " + s + " ";
-        temp_string = temp_string + "--iso \"" + StripQuotes(FVolume) + "\"" + " ";
+          CommandLine = CommandLine + "--title \"" + StripQuotes(SysUtils.Trim(FTitle)) + "\"" + " ";
+        CommandLine += "--recursive ";
+        CommandLine = CommandLine + "--speed " + SpeedStr + " ";
+        CommandLine = CommandLine + "--iso \"" + StripQuotes(FVolume) + "\"" + " ";
         if (FSpeedTest)
-          temp_string += "--speedtest ";
+          CommandLine += "--speedtest ";
         if (FCloseSession)
-          temp_string += "--close_session ";
+          CommandLine += "--close_session ";
         if (FDetectNonEmptyDisk)
-          temp_string += "--detect_non_empty_disk ";
+          CommandLine += "--detect_non_empty_disk ";
         if (FUnderrunProtection)
-          temp_string += "--underrun_prot ";
+          CommandLine += "--underrun_prot ";
         if (FDisableEject)
-          temp_string += "--disable_eject ";
+          CommandLine += "--disable_eject ";
         if (FVerify)
-          temp_string += "--verify ";
-        temp_string += "--dvd ";
-        temp_string += "--create_iso_fs ";
-        temp_string += "--create_udf_fs ";
-        temp_string += "--iso-no-joliet ";
-        temp_string += "--dvdvideo_realloc ";
-        for (value = 0; value <= FFiles.Count - 1; value++)
-          if (SysUtils.FileExists(FFiles[value]) || SysUtils.DirectoryExists(FFiles[value]))
-            temp_string = temp_string + "\"" + StripQuotes(FFiles[value]) + "\" ";
+          CommandLine += "--verify ";
+        CommandLine += "--dvd ";
+        CommandLine += "--create_iso_fs ";
+        CommandLine += "--create_udf_fs ";
+        CommandLine += "--iso-no-joliet ";
+        CommandLine += "--dvdvideo_realloc ";
+        for (I = 0; I <= FFiles.Count - 1; I++)
+          if (SysUtils.FileExists(FFiles[I]) || SysUtils.DirectoryExists(FFiles[I]))
+            CommandLine = CommandLine + "\"" + StripQuotes(FFiles[I]) + "\" ";
         if (ForceEraseDisk)
-          temp_string += "--force_erase_disk ";
+          CommandLine += "--force_erase_disk ";
         if (FSynchronous)
         {
-          i = ExecuteAndWait(temp_string, BoolToIntNeg(FHideNeroCmd));
-          if (i == 0)
+          ExitCode = ExecuteAndWait(CommandLine, BoolToIntNeg(FHideNeroCmd));
+          if (ExitCode == 0)
           {
             if (FOnSuccess != null)
               FOnSuccess(this);
           }
           else
             if (FOnError != null)
-            FOnError(this, i);
+            FOnError(this, ExitCode);
         }
         else
-          Windows.WinExec(temp_string, (uint)BoolToIntNeg(FHideNeroCmd));
-        result = i;
+          Windows.WinExec(CommandLine, (uint)BoolToIntNeg(FHideNeroCmd));
+        result = ExitCode;
       }
         
       return result;
     }
     public Integer Erase(char Drive, bool FullErase = false)
     {
-      var temp_string = "";
+      var CommandLine = "";
       Integer result = 0;
-      Integer i = 0;
+      Integer ExitCode = 0;
       DoDemoLimits();
       if (Windows.GetDriveType(Drive + ":\\") != Borland.Vcl.Windows.Unit.DRIVE_CDROM)
       {
@@ -506,35 +503,35 @@ namespace ObmeRix
         
       else
       {
-        temp_string = "\"" + NeroCmdLocation + "\" --erase ";
+        CommandLine = "\"" + NeroCmdLocation + "\" --erase ";
         if (FullErase)
-          temp_string += " --entire ";
-        temp_string = temp_string + "--drivename \"" + Drive + "\"";
+          CommandLine += " --entire ";
+        CommandLine = CommandLine + "--drivename \"" + Drive + "\"";
         if (FSynchronous)
         {
-          i = ExecuteAndWait(temp_string, BoolToIntNeg(FHideNeroCmd));
-          if (i == 0)
+          ExitCode = ExecuteAndWait(CommandLine, BoolToIntNeg(FHideNeroCmd));
+          if (ExitCode == 0)
           {
             if (FOnSuccess != null)
               FOnSuccess(this);
           }
           else
             if (FOnError != null)
-            FOnError(this, i);
+            FOnError(this, ExitCode);
         }
         else
-          Windows.WinExec(temp_string, (uint)BoolToIntNeg(FHideNeroCmd));
-        result = i;
+          Windows.WinExec(CommandLine, (uint)BoolToIntNeg(FHideNeroCmd));
+        result = ExitCode;
       }
         
       return result;
     }
     public Integer BurnImage(string FileName, char Drive)
     {
-      var temp_string = "";
+      var CommandLine = "";
       Integer result = 0;
-      string s = null;
-      Integer i = 0;
+      string SpeedStr = null;
+      Integer ExitCode = 0;
       DoDemoLimits();
       if (Windows.GetDriveType(Drive + ":\\") != Borland.Vcl.Windows.Unit.DRIVE_CDROM)
       {
@@ -559,50 +556,50 @@ namespace ObmeRix
         
       else
       {
-        s = SysUtils.IntToStr(FSpeed);
-        temp_string = "\"" + NeroCmdLocation + "\" --write --drivename \"" + Drive + "\"" + " --real ";
+        SpeedStr = SysUtils.IntToStr(FSpeed);
+        CommandLine = "\"" + NeroCmdLocation + "\" --write --drivename \"" + Drive + "\"" + " --real ";
         if (FTao)
-          temp_string += "--tao ";
+          CommandLine += "--tao ";
         if (FDVD)
-          temp_string += "--dvd ";
-        temp_string = temp_string + "--image \"" + StripQuotes(FileName) + "\" ";
-        temp_string = temp_string + "--speed " + s + " ";
+          CommandLine += "--dvd ";
+        CommandLine = CommandLine + "--image \"" + StripQuotes(FileName) + "\" ";
+        CommandLine = CommandLine + "--speed " + SpeedStr + " ";
         if (FSpeedTest)
-          temp_string += "--speedtest ";
+          CommandLine += "--speedtest ";
         if (FCloseSession)
-          temp_string += "--close_session ";
+          CommandLine += "--close_session ";
         if (FDetectNonEmptyDisk)
-          temp_string += "--detect_non_empty_disk ";
+          CommandLine += "--detect_non_empty_disk ";
         if (FUnderrunProtection)
-          temp_string += "--underrun_prot ";
+          CommandLine += "--underrun_prot ";
         if (FDisableEject)
-          temp_string += "--disable_eject ";
+          CommandLine += "--disable_eject ";
         if (ForceEraseDisk)
-          temp_string += "--force_erase_disk ";
+          CommandLine += "--force_erase_disk ";
         if (FSynchronous)
         {
-          i = ExecuteAndWait(temp_string, BoolToIntNeg(FHideNeroCmd));
-          if (i == 0)
+          ExitCode = ExecuteAndWait(CommandLine, BoolToIntNeg(FHideNeroCmd));
+          if (ExitCode == 0)
           {
             if (FOnSuccess != null)
               FOnSuccess(this);
           }
           else
             if (FOnError != null)
-            FOnError(this, i);
+            FOnError(this, ExitCode);
         }
         else
-          Windows.WinExec(temp_string, (uint)BoolToIntNeg(FHideNeroCmd));
-        result = i;
+          Windows.WinExec(CommandLine, (uint)BoolToIntNeg(FHideNeroCmd));
+        result = ExitCode;
       }
         
       return result;
     }
     public Integer Eject(char Drive)
     {
-      var temp_string = "";
+      var CommandLine = "";
       Integer result = 0;
-      Integer i = 0;
+      Integer ExitCode = 0;
       DoDemoLimits();
       if (Windows.GetDriveType(Drive + ":\\") != Borland.Vcl.Windows.Unit.DRIVE_CDROM)
       {
@@ -620,23 +617,23 @@ namespace ObmeRix
         
       else
       {
-        temp_string = "\"" + NeroCmdLocation + "\" --eject ";
-        temp_string = temp_string + "--drivename \"" + Drive + "\"";
+        CommandLine = "\"" + NeroCmdLocation + "\" --eject ";
+        CommandLine = CommandLine + "--drivename \"" + Drive + "\"";
         if (FSynchronous)
         {
-          i = ExecuteAndWait(temp_string, BoolToIntNeg(FHideNeroCmd));
-          if (i == 0)
+          ExitCode = ExecuteAndWait(CommandLine, BoolToIntNeg(FHideNeroCmd));
+          if (ExitCode == 0)
           {
             if (FOnSuccess != null)
               FOnSuccess(this);
           }
           else
             if (FOnError != null)
-            FOnError(this, i);
+            FOnError(this, ExitCode);
         }
         else
-          Windows.WinExec(temp_string, (uint)BoolToIntNeg(FHideNeroCmd));
-        result = i;
+          Windows.WinExec(CommandLine, (uint)BoolToIntNeg(FHideNeroCmd));
+        result = ExitCode;
       }
         
       return result;
@@ -646,9 +643,7 @@ namespace ObmeRix
     {
       get
       {
-        string result = "";
-        result = FArtist;
-        return result;
+        return FArtist;
       }
       set
       {
@@ -661,9 +656,7 @@ namespace ObmeRix
     {
       get
       {
-        Integer result = 0;
-        result = FContinueSession;
-        return result;
+        return FContinueSession;
       }
       set
       {
@@ -675,9 +668,7 @@ namespace ObmeRix
     {
       get
       {
-        string result = "";
-        result = FTitle;
-        return result;
+        return FTitle;
       }
       set
       {
@@ -689,9 +680,7 @@ namespace ObmeRix
     {
       get
       {
-        TStrings result = null;
-        result = FFiles;
-        return result;
+        return FFiles;
       }
       set
       {
@@ -703,9 +692,7 @@ namespace ObmeRix
     {
       get
       {
-        string result = "";
-        result = FVolume;
-        return result;
+        return FVolume;
       }
       set
       {
@@ -717,9 +704,7 @@ namespace ObmeRix
     {
       get
       {
-        ushort result = 0;
-        result = FSpeed;
-        return result;
+        return FSpeed;
       }
       set
       {
@@ -731,9 +716,7 @@ namespace ObmeRix
     {
       get
       {
-        bool result = false;
-        result = FDisableEject;
-        return result;
+        return FDisableEject;
       }
       set
       {
@@ -745,9 +728,7 @@ namespace ObmeRix
     {
       get
       {
-        bool result = false;
-        result = FUnderrunProtection;
-        return result;
+        return FUnderrunProtection;
       }
       set
       {
@@ -759,9 +740,7 @@ namespace ObmeRix
     {
       get
       {
-        bool result = false;
-        result = FDetectNonEmptyDisk;
-        return result;
+        return FDetectNonEmptyDisk;
       }
       set
       {
@@ -773,9 +752,7 @@ namespace ObmeRix
     {
       get
       {
-        bool result = false;
-        result = FVerify;
-        return result;
+        return FVerify;
       }
       set
       {
@@ -787,9 +764,7 @@ namespace ObmeRix
     {
       get
       {
-        bool result = false;
-        result = FSpeedTest;
-        return result;
+        return FSpeedTest;
       }
       set
       {
@@ -801,9 +776,7 @@ namespace ObmeRix
     {
       get
       {
-        bool result = false;
-        result = FTao;
-        return result;
+        return FTao;
       }
       set
       {
@@ -815,9 +788,7 @@ namespace ObmeRix
     {
       get
       {
-        bool result = false;
-        result = FForceEraseDisk;
-        return result;
+        return FForceEraseDisk;
       }
       set
       {
@@ -829,9 +800,7 @@ namespace ObmeRix
     {
       get
       {
-        bool result = false;
-        result = FCloseSession;
-        return result;
+        return FCloseSession;
       }
       set
       {
@@ -844,9 +813,7 @@ namespace ObmeRix
     {
       get
       {
-        bool result = false;
-        result = FDVD;
-        return result;
+        return FDVD;
       }
       set
       {
@@ -859,9 +826,7 @@ namespace ObmeRix
     {
       get
       {
-        TDiskType result = TDiskType.dtData;
-        result = FDiskType;
-        return result;
+        return FDiskType;
       }
       set
       {
@@ -874,9 +839,7 @@ namespace ObmeRix
     {
       get
       {
-        bool result = false;
-        result = FSynchronous;
-        return result;
+        return FSynchronous;
       }
       set
       {
@@ -889,9 +852,7 @@ namespace ObmeRix
     {
       get
       {
-        bool result = false;
-        result = FHideNeroCmd;
-        return result;
+        return FHideNeroCmd;
       }
       set
       {
@@ -904,9 +865,7 @@ namespace ObmeRix
     {
       get
       {
-        bool result = false;
-        result = FShowMessages;
-        return result;
+        return FShowMessages;
       }
       set
       {
@@ -915,9 +874,7 @@ namespace ObmeRix
     }
     public TErrorEvent get_OnError()
     {
-      TErrorEvent result = null;
-      result = FOnError;
-      return result;
+      return FOnError;
     }
     public void set_OnError(TErrorEvent Value)
     {
@@ -936,9 +893,7 @@ namespace ObmeRix
     }
     public TNotifyEvent get_OnSuccess()
     {
-      TNotifyEvent result = null;
-      result = FOnSuccess;
-      return result;
+      return FOnSuccess;
     }
     public void set_OnSuccess(TNotifyEvent Value)
     {
