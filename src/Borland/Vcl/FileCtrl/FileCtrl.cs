@@ -302,7 +302,7 @@ namespace Borland.Vcl.FileCtrl
     public static bool SelectDirectory([In] string Caption, [In] string Root, ref string Directory,
       [DefaultParameterValue(TSelectDirExtOpts.sdNewUI)] TSelectDirExtOpts Options)
     {
-      TSelectDirCallback FileCtl;
+      TSelectDirCallback Callback;
       object WindowList;
       uint SaveMode;
       System.IntPtr pidlBrowse;
@@ -343,10 +343,10 @@ namespace Borland.Vcl.FileCtrl
             0x00004000;
           if ((Options & TSelectDirExtOpts.sdValidateDir) != 0) lpbrowseinfo.ulFlags = lpbrowseinfo.ulFlags | 
             0x00000020;
-          FileCtl = new TSelectDirCallback(Directory);
+          Callback = new TSelectDirCallback(Directory);
           try
           {
-            lpbrowseinfo.lpfn = new Borland.Vcl.ShlObj.BFFCALLBACK(FileCtl.SelectDirCB);
+            lpbrowseinfo.lpfn = new Borland.Vcl.ShlObj.BFFCALLBACK(Callback.SelectDirCB);
             lpbrowseinfo.lParam = 0;
             if ((Options & TSelectDirExtOpts.sdNewUI) != 0)
             {
@@ -380,7 +380,7 @@ namespace Borland.Vcl.FileCtrl
           }
           finally
           {
-            FileCtl.Free();
+            Callback.Free();
           }
           Result = pidlBrowse != System.IntPtr.Zero;
           if (Result)
