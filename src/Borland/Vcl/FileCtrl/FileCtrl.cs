@@ -94,10 +94,10 @@ namespace Borland.Vcl.FileCtrl
       }
       else
       {
-        bool Hasslash = false;
+        bool HasSlash = false;
         if (S[0] == '\\')
         {
-          Hasslash = true;
+          HasSlash = true;
           Delete(ref S, 1, 1);
         }
         if (S[0] == '.') Delete(ref S, 1, 4);
@@ -108,7 +108,7 @@ namespace Borland.Vcl.FileCtrl
           S = string.Concat(@"...\", S);
         }
         else S = "";
-        if (Hasslash) S = string.Concat(@"\", S);
+        if (HasSlash) S = string.Concat(@"\", S);
       }
     }
     

@@ -62,10 +62,10 @@ namespace Borland.Vcl.FileCtrl
         {
             if (this.FDirLabel != null)
             {
-                int s = this.Width;
+                int MaxLen = this.Width;
                 if (!this.FDirLabel.AutoSize)
-                    s = this.FDirLabel.Width;
-                this.FDirLabel.Caption = Unit.MinimizeName(this.Directory, this.FDirLabel.Canvas, s);
+                    MaxLen = this.FDirLabel.Width;
+                this.FDirLabel.Caption = Unit.MinimizeName(this.Directory, this.FDirLabel.Canvas, MaxLen);
             }
         }
         
@@ -109,27 +109,27 @@ namespace Borland.Vcl.FileCtrl
         
         internal virtual void SetDirectory([In] string NewDirectory)
         {
-            string s = null, p = null;
-            char d = '\0';
+            string DirPart = null, FilePart = null;
+            char NewDrive = '\0';
             if (NewDirectory != null && NewDirectory.Length != 0 && FileCompareText(NewDirectory, this.Directory) != 0)
             {
-                Unit.ProcessPath(NewDirectory, ref d, ref s, ref p);
+                Unit.ProcessPath(NewDirectory, ref NewDrive, ref DirPart, ref FilePart);
                 try
                 {
-                    if (this.Drive != d)
+                    if (this.Drive != NewDrive)
                     {
                         this.FInSetDir = true;
                         if (this.FDriveCombo != null)
-                            this.FDriveCombo.Drive = d;
+                            this.FDriveCombo.Drive = NewDrive;
                         else
-                            this.DriveChange(d);
+                            this.DriveChange(NewDrive);
                     }
                 }
                 finally
                 {
                     this.FInSetDir = false;
                 }
-                this.SetDir(s);
+                this.SetDir(DirPart);
             }
         }
         
