@@ -55,7 +55,7 @@ namespace Borland.Vcl.FileCtrl
                     {
                         int I = 0;
                         int Count = Items.Count;
-                        if (Count > I)
+                        if (Count > 0)
                         {
                             do
                             {
