@@ -39,19 +39,21 @@ namespace ObmeRix
     {
         String result = "";
 
-        TRegistry Reg;
+        TRegistry Reg = new TRegistry();
         try 
             {
-              Reg = new TRegistry();
               Reg.RootKey = Borland.Vcl.Windows.Unit.HKEY_CURRENT_USER;
               Reg.OpenKey(@"Software\ahead\Nero - Burning Rom\General", true);
               result = Reg.ReadString("RegisteredTypesNeroPath");
-              Reg.CloseKey();
-              Reg.Free();
             }
         catch (Exception)
             {
               result = "";
+            }
+        finally
+            {
+              Reg.CloseKey();
+              Reg.Free();
             }
 
         result = CutFileName(result) + "NeroCmd.exe";

@@ -218,7 +218,7 @@ namespace ObmeRix
             FOnError(this, ExitCode);
         }
         else
-          Windows.WinExec(CommandLine, (uint)BoolToIntNeg(FHideNeroCmd));
+          if (Windows.WinExec(CommandLine, (uint)BoolToIntNeg(FHideNeroCmd)) <= 31) ExitCode = -1;
         result = ExitCode;
       }
         
@@ -277,7 +277,7 @@ namespace ObmeRix
             FOnError(this, ExitCode);
         }
         else
-          Windows.WinExec(CommandLine, (uint)BoolToIntNeg(FHideNeroCmd));
+          if (Windows.WinExec(CommandLine, (uint)BoolToIntNeg(FHideNeroCmd)) <= 31) ExitCode = -1;
         result = ExitCode;
       }
         
@@ -338,7 +338,7 @@ namespace ObmeRix
             FOnError(this, ExitCode);
         }
         else
-          Windows.WinExec(CommandLine, (uint)BoolToIntNeg(FHideNeroCmd));
+          if (Windows.WinExec(CommandLine, (uint)BoolToIntNeg(FHideNeroCmd)) <= 31) ExitCode = -1;
         result = ExitCode;
       }
         
@@ -399,7 +399,7 @@ namespace ObmeRix
             FOnError(this, ExitCode);
         }
         else
-          Windows.WinExec(CommandLine, (uint)BoolToIntNeg(FHideNeroCmd));
+          if (Windows.WinExec(CommandLine, (uint)BoolToIntNeg(FHideNeroCmd)) <= 31) ExitCode = -1;
         result = ExitCode;
       }
         
@@ -475,7 +475,7 @@ namespace ObmeRix
             FOnError(this, ExitCode);
         }
         else
-          Windows.WinExec(CommandLine, (uint)BoolToIntNeg(FHideNeroCmd));
+          if (Windows.WinExec(CommandLine, (uint)BoolToIntNeg(FHideNeroCmd)) <= 31) ExitCode = -1;
         result = ExitCode;
       }
         
@@ -520,7 +520,7 @@ namespace ObmeRix
             FOnError(this, ExitCode);
         }
         else
-          Windows.WinExec(CommandLine, (uint)BoolToIntNeg(FHideNeroCmd));
+          if (Windows.WinExec(CommandLine, (uint)BoolToIntNeg(FHideNeroCmd)) <= 31) ExitCode = -1;
         result = ExitCode;
       }
         
@@ -589,7 +589,7 @@ namespace ObmeRix
             FOnError(this, ExitCode);
         }
         else
-          Windows.WinExec(CommandLine, (uint)BoolToIntNeg(FHideNeroCmd));
+          if (Windows.WinExec(CommandLine, (uint)BoolToIntNeg(FHideNeroCmd)) <= 31) ExitCode = -1;
         result = ExitCode;
       }
         
@@ -632,7 +632,7 @@ namespace ObmeRix
             FOnError(this, ExitCode);
         }
         else
-          Windows.WinExec(CommandLine, (uint)BoolToIntNeg(FHideNeroCmd));
+          if (Windows.WinExec(CommandLine, (uint)BoolToIntNeg(FHideNeroCmd)) <= 31) ExitCode = -1;
         result = ExitCode;
       }
         

@@ -123,7 +123,7 @@ namespace ObmeRix
                         FOnError(this, ret);
                 }
                 else
-                    Borland.Vcl.Windows.Unit.WinExec(CLS, (uint)BoolToIntNeg(HideNeroCmd));
+                    if (Borland.Vcl.Windows.Unit.WinExec(CLS, (uint)BoolToIntNeg(HideNeroCmd)) <= 31) ret = -1;
 
                 return ret;
             }
@@ -176,7 +176,7 @@ namespace ObmeRix
                         FOnError(this, ret);
                 }
                 else
-                    Borland.Vcl.Windows.Unit.WinExec(CLS, (uint)BoolToIntNeg(HideNeroCmd));
+                    if (Borland.Vcl.Windows.Unit.WinExec(CLS, (uint)BoolToIntNeg(HideNeroCmd)) <= 31) ret = -1;
 
                 return ret;
             }
@@ -230,7 +230,7 @@ namespace ObmeRix
                         FOnError(this, ret);
                 }
                 else
-                    Borland.Vcl.Windows.Unit.WinExec(CLS, (uint)BoolToIntNeg(HideNeroCmd));
+                    if (Borland.Vcl.Windows.Unit.WinExec(CLS, (uint)BoolToIntNeg(HideNeroCmd)) <= 31) ret = -1;
 
                 return ret;
             }
@@ -284,7 +284,7 @@ namespace ObmeRix
                         FOnError(this, ret);
                 }
                 else
-                    Borland.Vcl.Windows.Unit.WinExec(CLS, (uint)BoolToIntNeg(HideNeroCmd));
+                    if (Borland.Vcl.Windows.Unit.WinExec(CLS, (uint)BoolToIntNeg(HideNeroCmd)) <= 31) ret = -1;
 
                 return ret;
             }
@@ -348,7 +348,7 @@ namespace ObmeRix
                         FOnError(this, ret);
                 }
                 else
-                    Borland.Vcl.Windows.Unit.WinExec(CLS, (uint)BoolToIntNeg(HideNeroCmd));
+                    if (Borland.Vcl.Windows.Unit.WinExec(CLS, (uint)BoolToIntNeg(HideNeroCmd)) <= 31) ret = -1;
 
                 return ret;
             }
@@ -386,7 +386,7 @@ namespace ObmeRix
                         FOnError(this, ret);
                 }
                 else
-                    Borland.Vcl.Windows.Unit.WinExec(CLS, (uint)BoolToIntNeg(HideNeroCmd));
+                    if (Borland.Vcl.Windows.Unit.WinExec(CLS, (uint)BoolToIntNeg(HideNeroCmd)) <= 31) ret = -1;
 
                 return ret;
             }
@@ -438,7 +438,7 @@ namespace ObmeRix
                         FOnError(this, ret);
                 }
                 else
-                    Borland.Vcl.Windows.Unit.WinExec(CLS, (uint)BoolToIntNeg(HideNeroCmd));
+                    if (Borland.Vcl.Windows.Unit.WinExec(CLS, (uint)BoolToIntNeg(HideNeroCmd)) <= 31) ret = -1;
 
                 return ret;
             }
@@ -475,7 +475,7 @@ namespace ObmeRix
                         FOnError(this, ret);
                 }
                 else
-                    Borland.Vcl.Windows.Unit.WinExec(CLS, (uint)BoolToIntNeg(HideNeroCmd));
+                    if (Borland.Vcl.Windows.Unit.WinExec(CLS, (uint)BoolToIntNeg(HideNeroCmd)) <= 31) ret = -1;
 
                 return ret;
             }

@@ -2,7 +2,10 @@
    VCL.NET stand-in import: processes run for real, drives come from WINDRIVES
    ("C=fixed=/;E=cdrom=/tmp/disc": letter = type = folder; unset means C=fixed=/).
    Built with gcc as libwinapi.so and reached through Mono dllmap entries. */
+#define _GNU_SOURCE
 #include <ctype.h>
+#include <errno.h>
+#include <fcntl.h>
 #include <stdint.h>
 #include <stdlib.h>
 #include <string.h>
@@ -145,11 +148,21 @@ static pid_t start(const char *cmd)
     char **argv = split_command_line(cmd);
     if (!argv[0]) { free(argv); return -1; }
     for (char *c = argv[0]; *c; c++) if (*c == '\\') *c = '/';
+    /* As on Windows, a program that cannot be started fails the call: the child reports a
+       failed exec through a pipe that a successful exec closes. */
+    int report[2], failed = 0;
+    if (pipe2(report, O_CLOEXEC) != 0) report[0] = report[1] = -1;
     pid_t pid = fork();
     if (pid == 0) {
         execvp(argv[0], argv);
+        write(report[1], "x", 1);
         _exit(127);
     }
+    close(report[1]);
+    ssize_t n;
+    while ((n = read(report[0], &failed, 1)) < 0 && errno == EINTR) ;
+    if (pid > 0 && n == 1) { waitpid(pid, NULL, 0); pid = -1; }
+    close(report[0]);
     for (char **a = argv; *a; a++) free(*a);
     free(argv);
     return pid;

@@ -143,6 +143,19 @@ namespace ObmeRix.Tests
     }
 
     [Fact]
+    public void WithoutSynchronousANeroCmdThatCannotStartReturnsMinus1()
+    {
+      string nero = Directory.CreateDirectory(Path.Combine(FHost.Root, "Nero")).FullName;
+      File.WriteAllText(Path.Combine(nero, "NeroCmd.exe"), "not a program");
+      Host.RegisterNero(nero);
+      TObmeRix b = Burner();
+      b.Synchronous = false;
+
+      Assert.Equal(-1, b.Eject('E'));
+      Assert.Empty(FEvents);
+    }
+
+    [Fact]
     public void ADriveThatIsNotACdRomReturnsMinus2WithItsMessageOnlyWhenShowMessages()
     {
       TObmeRix b = Burner();
