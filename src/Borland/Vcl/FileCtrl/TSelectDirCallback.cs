@@ -30,7 +30,7 @@ namespace Borland.Vcl.FileCtrl
 
                 Windows.Unit.GetWindowRect(Wnd, out R);
 
-                Windows.Unit.SetWindowPos(Wnd, 0, (M.Width - (R.Right - R.Left)) / 2, (M.Height - (R.Bottom - R.Top)) / 2, 0, 0, SWP_NOSIZE | SWP_NOZORDER);
+                Windows.Unit.SetWindowPos(Wnd, 0, M.Left + (M.Width - (R.Right - R.Left)) / 2, M.Top + (M.Height - (R.Bottom - R.Top)) / 2, 0, 0, SWP_NOSIZE | SWP_NOZORDER);
 
                 if (!string.IsNullOrEmpty(FDirectory))
                     if (Marshal.SystemDefaultCharSize == 2)
